@@ -8,8 +8,8 @@ namespace myshared
     public static class MyAetrDate
     {
         /// <summary>
-        /// Marks a date that is not known; also the earliest date the pickers allow. A Monday.
+        /// Marks a date that is not known; also the earliest date the pickers allow.
         /// </summary>
-        public static readonly DateTime BaseDate = new DateTime(2000, 1, 3);
+        public static readonly DateTime BaseDate = new DateTime(2000, 1, 1);
     }
 }
