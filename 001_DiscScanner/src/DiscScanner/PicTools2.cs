@@ -1,0 +1,28 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+
+namespace DiscScanner
+{
+    /// <summary>
+    /// Picture helpers of the disc interpreter and the scanner.
+    /// </summary>
+    public static class PicTools2
+    {
+        /// <summary>
+        /// Puts the two sides of a sheet next to each other, the front on the left, in one 24-bit
+        /// bitmap as high as the higher side. Both sources keep their resolution.
+        /// </summary>
+        public static void CombineBitmap(Bitmap front, Bitmap back, out Bitmap merged)
+        {
+            merged = new Bitmap(front.Width + back.Width, Math.Max(front.Height, back.Height), PixelFormat.Format24bppRgb);
+            merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
+            using (Graphics g = Graphics.FromImage(merged))
+            {
+                g.Clear(Color.White);
+                g.DrawImage(front, new Rectangle(0, 0, front.Width, front.Height));
+                g.DrawImage(back, new Rectangle(front.Width, 0, back.Width, back.Height));
+            }
+        }
+    }
+}
