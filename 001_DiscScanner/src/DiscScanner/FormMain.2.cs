@@ -12,6 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DiscScanner.Properties;
+using myshared;
 
 namespace DiscScanner
 {

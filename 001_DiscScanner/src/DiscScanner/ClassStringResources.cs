@@ -1,0 +1,51 @@
+using System;
+using System.Resources;
+
+namespace DiscScanner
+{
+    /// <summary>
+    /// The program's texts that are not captions of a form, read in the current UI culture from
+    /// StringResources.resx and its translations. Each key field holds its own name; GetString
+    /// gives the text of a key, or the key itself when no text is found.
+    /// </summary>
+    public class ClassStringResources
+    {
+        private ResourceManager resourcemanager;
+
+        public readonly string EVENT_DRIVING = "EVENT_DRIVING";
+        public readonly string EVENT_WORK = "EVENT_WORK";
+        public readonly string EVENT_AVAILABILITY = "EVENT_AVAILABILITY";
+        public readonly string EVENT_REST = "EVENT_REST";
+        public readonly string MODE_CREW = "MODE_CREW";
+        public readonly string MODE_ALONE = "MODE_ALONE";
+        public readonly string BUTTON_OK = "BUTTON_OK";
+        public readonly string BUTTON_CANCEL = "BUTTON_CANCEL";
+        public readonly string BUTTON_ABORT = "BUTTON_ABORT";
+        public readonly string BUTTON_RETRY = "BUTTON_RETRY";
+        public readonly string BUTTON_IGNORE = "BUTTON_IGNORE";
+        public readonly string BUTTON_YES = "BUTTON_YES";
+        public readonly string BUTTON_NO = "BUTTON_NO";
+        public readonly string INFO_SCANNERMODE = "INFO_SCANNERMODE";
+        public readonly string INFO_SCANNERMODE_SERVERSTORING = "INFO_SCANNERMODE_SERVERSTORING";
+        public readonly string INFO_SCANNERMODE_LOCALSTORING = "INFO_SCANNERMODE_LOCALSTORING";
+        public readonly string INFO_AUTOMATIC_STORING = "INFO_AUTOMATIC_STORING";
+        public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
+        public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
+        public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+
+        public ClassStringResources(string ns)
+        {
+            resourcemanager = new ResourceManager(ns + ".StringResources", typeof(ClassStringResources).Assembly);
+        }
+
+        public string GetString(string key)
+        {
+            string text = null;
+            try {
+                text = resourcemanager.GetString(key);
+            } catch (MissingManifestResourceException) {
+            }
+            return text ?? key;
+        }
+    }
+}

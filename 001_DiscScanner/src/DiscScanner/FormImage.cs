@@ -1,0 +1,9 @@
+using System;
+using System.Windows.Forms;
+
+namespace DiscScanner
+{
+    public class FormImage : Form
+    {
+    }
+}
