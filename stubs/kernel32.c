@@ -110,6 +110,19 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
         fputs(buf, f);
         if (n > 0 && buf[n - 1] != '\n') fputc('\n', f);
         fprintf(f, "[%s]\n%s=%s\n", section, key, value);
+    } else if (!key) {                        /* delete the whole section */
+        const char *p = buf; int in = 0;
+        while (*p) {
+            const char *nl = strchr(p, '\n'); const char *le = nl ? nl + 1 : p + strlen(p);
+            char *b = (char *)p, *e = (char *)le; trim(&b, &e);
+            if (b < e && *b == '[') {
+                char *sb = b + 1, *se = memchr(b, ']', e - b);
+                if (se) trim(&sb, &se);
+                in = se && (size_t)(se - sb) == strlen(section) && strncasecmp(sb, section, se - sb) == 0;
+            }
+            if (!in) fwrite(p, 1, le - p, f);
+            p = le;
+        }
     } else {
         fputs(buf, f);
     }

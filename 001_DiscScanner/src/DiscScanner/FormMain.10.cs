@@ -1,12 +1,24 @@
 using System;
+using System.Net;
 using System.Windows.Forms;
 
 namespace DiscScanner
 {
     public partial class FormMain : Form
     {
+        /// <summary>
+        /// With the proxy switched on in the settings, every web request goes through it, with
+        /// the stored credentials when a user name is given.
+        /// </summary>
         private void SetProxyForHttpWebRequest()
         {
+            if (PROXYENABLE == true && PROXYSERVER != "") {
+                WebProxy proxy = new WebProxy(PROXYSERVER);
+                if (PROXYUSERNAME != "") {
+                    proxy.Credentials = new NetworkCredential(PROXYUSERNAME, PROXYPASSWORD, PROXYDOMAIN);
+                }
+                WebRequest.DefaultWebProxy = proxy;
+            }
         }
 
         private void SendRequestProcessingDisks(string termid)
