@@ -32,6 +32,11 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+        public readonly string QUESTION_DELETE_DISC = "QUESTION_DELETE_DISC";
+        public readonly string QUESTION_DELETE_ALL = "QUESTION_DELETE_ALL";
+        public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
+        public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
+        public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
 
         public ClassStringResources(string ns)
         {

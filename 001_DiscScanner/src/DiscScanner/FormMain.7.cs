@@ -5,6 +5,13 @@ namespace DiscScanner
 {
     public partial class FormMain : Form
     {
+        /// <summary>
+        /// Shows the records of actDiscDATA in the list and on the disc picture.
+        /// </summary>
+        private void ShowRecords()
+        {
+        }
+
         private void change_to_driving_ToolStripMenuItem_Click(object sender, EventArgs e)
         {
         }

@@ -5,6 +5,13 @@ namespace DiscScanner
 {
     public partial class FormMain : Form
     {
+        /// <summary>
+        /// Shows the header data of actDiscDATA in panelData.
+        /// </summary>
+        private void ShowDiscDATA()
+        {
+        }
+
         private void ReloadPopUpComments()
         {
         }

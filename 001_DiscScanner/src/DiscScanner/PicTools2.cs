@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 
 namespace DiscScanner
 {
@@ -22,6 +23,30 @@ namespace DiscScanner
                 g.Clear(Color.White);
                 g.DrawImage(front, new Rectangle(0, 0, front.Width, front.Height));
                 g.DrawImage(back, new Rectangle(front.Width, 0, back.Width, back.Height));
+            }
+        }
+
+        /// <summary>
+        /// Loads a picture into a bitmap of its own, so the file is not kept open. The file is
+        /// read as a stream, which also takes paths written with backslashes under Mono.
+        /// </summary>
+        public static Bitmap LoadBitmap(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+            using (Image image = Image.FromStream(fs)) {
+                Bitmap bitmap = new Bitmap(image);
+                bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                return bitmap;
+            }
+        }
+
+        /// <summary>
+        /// Saves a picture through a stream, for the same reason as LoadBitmap.
+        /// </summary>
+        public static void SaveBitmap(Image image, string path, ImageFormat format)
+        {
+            using (FileStream fs = File.Create(path)) {
+                image.Save(fs, format);
             }
         }
     }

@@ -31,6 +31,23 @@ namespace DiscScanner.Tests
             return new FormMain();
         }
 
+        /// <summary>
+        /// Hands the inputs to the program's interpreter queue and pumps the window's messages
+        /// until every run has ended.
+        /// </summary>
+        public static void Interpret(FormMain form, params FormMain.ParamsINTERPRETER[] inputs)
+        {
+            IntPtr handle = form.Handle;
+            System.Collections.ArrayList queue = Field<System.Collections.ArrayList>(form, "listInterpreterParams");
+            queue.AddRange(inputs);
+            Call(form, "StartINTERPRETER");
+            DateTime limit = DateTime.Now.AddSeconds(60);
+            while ((queue.Count > 0 || Field<int>(form, "RunningInterpreterCount") > 0) && DateTime.Now < limit) {
+                System.Windows.Forms.Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);

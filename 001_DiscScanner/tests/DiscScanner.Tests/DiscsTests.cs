@@ -1,0 +1,108 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace DiscScanner.Tests
+{
+    public class DiscsTests
+    {
+        static string WritePicture(string folder, string name)
+        {
+            string file = Path.Combine(folder, name);
+            using (Bitmap bmp = new Bitmap(300, 300)) {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.White);
+                bmp.Save(file, ImageFormat.Png);
+            }
+            return file;
+        }
+
+        static ArrayList Discs(FormMain form)
+        {
+            return TestApp.Field<ArrayList>(form, "listDiscINFO");
+        }
+
+        [Fact]
+        public void LoadedPictureBecomesAStoredDiscThatIsListedAgainAtStart()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("2026.12.14 10:00:00", WritePicture(appdata, "a.png"), false, true));
+                DiscINFO discinfo = (DiscINFO)Assert.Single(Discs(form));
+                Assert.True(File.Exists(discinfo.SavingPath + DiscDATA.FileDATA));
+                Assert.True(File.Exists(discinfo.SavingPath + DiscDATA.FileIMAGE));
+                Assert.Equal("1", discinfo.label_number.Text);
+
+                TestApp.Call(form, "SelectDisc", discinfo);
+                DiscDATA discdata = TestApp.Field<DiscDATA>(form, "actDiscDATA");
+                Assert.Equal(discinfo.SavingPath, discdata.SavingPath);
+                Assert.True(TestApp.Field<System.Windows.Forms.Panel>(form, "panelData").Enabled);
+                discdata.drivername = "Kovacs Janos";
+                discdata.records.Add(new Shaping2.Record { start = 360, end = 510, type = Shaping2.EventTypes.Driving });
+            // closing the window saves the selected disc
+            TestApp.SetField(form, "QuestionFormClosing", false);
+            TestApp.Call(form, "FormMain_FormClosing", form, new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false));
+            }
+            using (FormMain form = new FormMain()) {
+                TestApp.Call(form, "LoadDiscs");
+                DiscINFO discinfo = (DiscINFO)Assert.Single(Discs(form));
+                Assert.Equal("Kovacs Janos", discinfo.label_info2.Text);
+                Assert.Equal(510, DiscDATA.LoadFromFile(discinfo.SavingPath, false).records.Single().end);
+            }
+        }
+
+        [Fact]
+        public void UnreadablePictureIsAWarningAndNoDisc()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                string file = Path.Combine(appdata, "broken.bmp");
+                File.WriteAllText(file, "not a picture");
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true));
+                Assert.Empty(Discs(form));
+                FormWarning warning = TestApp.Field<FormWarning>(form, "formwarning_interpreter");
+                System.Windows.Forms.ListBox list = TestApp.Field<System.Windows.Forms.ListBox>(warning, "listBoxWarnings");
+                Assert.Contains("broken.bmp", (string)Assert.Single(list.Items));
+            }
+        }
+
+        [Fact]
+        public void PostponeDuplicateAndDelete()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                string file = WritePicture(appdata, "a.png");
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true));
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true));
+                Assert.Equal(2, Discs(form).Count);
+                DiscINFO first = (DiscINFO)Discs(form)[0];
+
+                TestApp.Call(form, "DuplicateDisc", first);
+                Assert.Equal(3, Discs(form).Count);
+                DiscINFO copy = (DiscINFO)Discs(form)[1];
+                Assert.NotEqual(first.SavingPath, copy.SavingPath);
+                Assert.True(File.Exists(copy.SavingPath + DiscDATA.FileIMAGE));
+
+                // postponed discs leave the list while they are not shown, and come back when they are
+                TestApp.SetField(form, "SHOWPOSTPONED", false);
+                TestApp.Call(form, "SelectDisc", first);
+                TestApp.Call(form, "setPostponedToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(2, Discs(form).Count);
+                Assert.Null(TestApp.Field<DiscDATA>(form, "actDiscDATA"));
+                TestApp.Call(form, "showPosToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(3, Discs(form).Count);
+                Assert.Equal(first.SavingPath, ((DiscINFO)Discs(form)[0]).SavingPath);
+                Assert.True(DiscDATA.LoadFromFile(first.SavingPath, false).postponed);
+                Assert.Equal(copy.SavingPath, ((DiscINFO)Discs(form)[1]).SavingPath);
+
+                TestApp.Call(form, "DeleteDisk", Discs(form)[1]);
+                Assert.Equal(2, Discs(form).Count);
+                Assert.False(Directory.Exists(copy.SavingPath));
+                Assert.Equal("2", ((DiscINFO)Discs(form)[1]).label_number.Text);
+            }
+        }
+    }
+}
