@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Runtime.InteropServices;
 
 namespace DiscScanner
@@ -109,6 +110,30 @@ namespace DiscScanner
                 else if (v >= best * (1 - 1e-9) && last == t - 1) last = t;
             }
             return first < 0 ? -1 : (first + last) / 2;
+        }
+
+        /// <summary>
+        /// Loads a picture into a bitmap of its own, so the file is not kept open. The file is
+        /// read as a stream, which also takes paths written with backslashes under Mono.
+        /// </summary>
+        public static Bitmap LoadBitmap(string path)
+        {
+            using (FileStream fs = File.OpenRead(path))
+            using (Image image = Image.FromStream(fs)) {
+                Bitmap bitmap = new Bitmap(image);
+                if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                return bitmap;
+            }
+        }
+
+        /// <summary>
+        /// Saves a picture through a stream, for the same reason as LoadBitmap.
+        /// </summary>
+        public static void SaveBitmap(Image image, string path, ImageFormat format)
+        {
+            using (FileStream fs = File.Create(path)) {
+                image.Save(fs, format);
+            }
         }
     }
 }

@@ -1,0 +1,275 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+
+namespace DiscScanner
+{
+    public partial class FormMain : Form
+    {
+        /// <summary>
+        /// The test picture, a page of two drawn discs, in the program's folder.
+        /// </summary>
+        private const string FileTESTPICTURE = "sample-page.bmp";
+
+        #region --- Recognition ---
+
+        /// <summary>
+        /// The recogniser with the image settings of the scanning options; it writes its info images
+        /// into the scan folder while Test > Create info images is checked.
+        /// </summary>
+        private Shaping2 NewShaping2()
+        {
+            return new Shaping2(BRIGHTNESS, AUTOBRIGHTNESS, WHITEBACKGROUNDCOMPENSATION, BRIGHTNESSBACKGROUND, CREATEINFOIMAGES, PathAPPSCAN);
+        }
+
+        /// <summary>
+        /// Puts a reading into the disc: its records, which are also the original state, the distance
+        /// and the speed. The start time becomes that of the first record unless keepstarttime.
+        /// </summary>
+        private static void SetReading(DiscDATA discdata, Shaping2.Disc disc, bool keepstarttime)
+        {
+            discdata.records = disc.records;
+            discdata.originalrecords = DiscDATA.CopyRecords(disc.records);
+            discdata.undo.Clear();
+            discdata.calcdistance = Math.Round(disc.km);
+            discdata.speed = disc.speed;
+            if (!keepstarttime && disc.records.Count > 0) discdata.starttime = disc.records[0].start;
+        }
+
+        /// <summary>
+        /// Reads the current disc again from its picture, turned by the marks set on it, or by its
+        /// 24:00 mark when none is set. The picture becomes the upright one read, and the marks move
+        /// with it. A start point the user marked (SuspendStartTimeReset) is kept.
+        /// </summary>
+        private void InterpretDiscAgain()
+        {
+            if (actDiscDATA == null || actDiscDATA.image == null) return;
+            Cursor = Cursors.WaitCursor;
+            try {
+                Shaping2.Disc disc = NewShaping2().ReadDisc(actDiscDATA.image, MarkPoint(actDiscDATA.PosX00, actDiscDATA.PosY00),
+                    MarkPoint(actDiscDATA.PosX06, actDiscDATA.PosY06), MarkPoint(actDiscDATA.PosX12, actDiscDATA.PosY12));
+                MoveMark(disc, ref actDiscDATA.PosX00, ref actDiscDATA.PosY00);
+                MoveMark(disc, ref actDiscDATA.PosX06, ref actDiscDATA.PosY06);
+                MoveMark(disc, ref actDiscDATA.PosX12, ref actDiscDATA.PosY12);
+                SetReading(actDiscDATA, disc, SuspendStartTimeReset);
+                pictureBoxDisk.Image = disc.image;
+                actDiscDATA.image.Dispose();
+                actDiscDATA.image = disc.image;
+                actDiscDATA.SaveToFile(true);
+                Image thumbnail = actDiscINFO.picturebox.Image;
+                actDiscINFO.picturebox.Image = new Bitmap(disc.image, 106, 106);
+                thumbnail.Dispose();
+                ShowDiscDATA();
+                ShowRecords();
+                panelSpeed.Invalidate();
+                StartAetrWorker();
+            } finally {
+                Cursor = Cursors.Default;
+            }
+        }
+
+        private static PointF MarkPoint(double x, double y)
+        {
+            return x < 0 ? PointF.Empty : new PointF((float)x, (float)y);
+        }
+
+        private static void MoveMark(Shaping2.Disc disc, ref double x, ref double y)
+        {
+            if (x < 0) return;
+            PointF p = disc.Upright(new PointF((float)x, (float)y));
+            x = p.X;
+            y = p.Y;
+        }
+
+        /// <summary>
+        /// Where the disc menu was opened, as a point of the disc picture; false when the front of
+        /// the current disc is not shown there. pictureBoxDisk shows the picture zoomed and centred.
+        /// </summary>
+        private bool PressedPoint(out PointF p)
+        {
+            p = PointF.Empty;
+            if (actDiscDATA == null || actDiscDATA.image == null || pictureBoxDisk.Image != actDiscDATA.image || MouseDownX < 0) return false;
+            Size box = pictureBoxDisk.ClientSize, image = actDiscDATA.image.Size;
+            float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
+            p = new PointF((MouseDownX - (box.Width - image.Width * scale) / 2) / scale, (MouseDownY - (box.Height - image.Height * scale) / 2) / scale);
+            return true;
+        }
+
+        private void ToolStripMenuItemMark24_Click(object sender, EventArgs e)
+        {
+            PointF p;
+            if (!PressedPoint(out p)) return;
+            actDiscDATA.PosX00 = p.X;
+            actDiscDATA.PosY00 = p.Y;
+            InterpretDiscAgain();
+        }
+
+        private void ToolStripMenuItemMark06_Click(object sender, EventArgs e)
+        {
+            PointF p;
+            if (!PressedPoint(out p)) return;
+            actDiscDATA.PosX06 = p.X;
+            actDiscDATA.PosY06 = p.Y;
+            InterpretDiscAgain();
+        }
+
+        private void ToolStripMenuItemMark12_Click_1(object sender, EventArgs e)
+        {
+            PointF p;
+            if (!PressedPoint(out p)) return;
+            actDiscDATA.PosX12 = p.X;
+            actDiscDATA.PosY12 = p.Y;
+            InterpretDiscAgain();
+        }
+
+        /// <summary>
+        /// The marks and a marked start point are dropped, and the disc is read by its 24:00 mark.
+        /// </summary>
+        private void clearPointsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (actDiscDATA == null) return;
+            actDiscDATA.PosX00 = actDiscDATA.PosY00 = actDiscDATA.PosX06 = actDiscDATA.PosY06 = actDiscDATA.PosX12 = actDiscDATA.PosY12 = -1;
+            SuspendStartTimeReset = false;
+            InterpretDiscAgain();
+        }
+
+        /// <summary>
+        /// The disc was put in at the time under the pressed point; reading the disc again keeps it.
+        /// </summary>
+        private void toolStripMenuItemMarkStartPoint_Click(object sender, EventArgs e)
+        {
+            PointF p;
+            if (!PressedPoint(out p)) return;
+            float half = (actDiscDATA.image.Width - 1) / 2f;
+            actDiscDATA.starttime = Shaping2.MinuteAt(p.X, p.Y, half, half, 0);
+            SuspendStartTimeReset = true;
+            actDiscDATA.SaveToFile(false);
+            ShowDiscDATA();
+        }
+
+        #endregion
+
+        #region --- Back side ---
+
+        /// <summary>
+        /// The current disc's picture is kept to be set as the back side of another disc.
+        /// </summary>
+        private void memorizeDiscToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            if (actDiscDATA == null || actDiscDATA.image == null) return;
+            if (bitmapBackside != null) bitmapBackside.Dispose();
+            bitmapBackside = new Bitmap(actDiscDATA.image);
+        }
+
+        private void setOfMemorizedDiscToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (actDiscDATA == null || bitmapBackside == null) return;
+            PicTools2.SaveBitmap(bitmapBackside, actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE, ImageFormat.Png);
+            SetDuplex(true);
+        }
+
+        private void deleteBackSideToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (actDiscDATA == null) return;
+            File.Delete(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE);
+            SetDuplex(false);
+        }
+
+        private void SetDuplex(bool duplex)
+        {
+            actDiscDATA.duplex = duplex;
+            actDiscDATA.SaveToFile(false);
+            actDiscINFO.SetDuplex(duplex);
+            ShowSide(true, duplex);
+        }
+
+        private void frontSideToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowSide(true, false);
+        }
+
+        private void rearSideToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowSide(false, true);
+        }
+
+        private void bothSideToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowSide(true, true);
+        }
+
+        /// <summary>
+        /// Shows the front, the back or both sides next to each other of the current disc; the
+        /// front when it has no back side.
+        /// </summary>
+        private void ShowSide(bool front, bool back)
+        {
+            if (actDiscDATA == null || actDiscDATA.image == null) return;
+            Image shown = pictureBoxDisk.Image;
+            Bitmap backside = back && File.Exists(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE) ? PicTools2.LoadBitmap(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE) : null;
+            if (backside == null) {
+                pictureBoxDisk.Image = actDiscDATA.image;
+            } else if (!front) {
+                pictureBoxDisk.Image = backside;
+            } else {
+                Bitmap both;
+                PicTools2.CombineBitmap(actDiscDATA.image, backside, out both);
+                backside.Dispose();
+                pictureBoxDisk.Image = both;
+            }
+            if (shown != null && shown != actDiscDATA.image && shown != pictureBoxDisk.Image) shown.Dispose();
+        }
+
+        #endregion
+
+        #region --- Test menu ---
+
+        private void loadTesztPictureToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            listInterpreterParams.Add(new ParamsINTERPRETER(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss"), PathAPP + FileTESTPICTURE, false, true));
+            StartINTERPRETER();
+        }
+
+        private void toolStripMenuItem10_Click(object sender, EventArgs e)
+        {
+            InterpretDiscAgain();
+        }
+
+        private void toolStripMenuItem13_Click(object sender, EventArgs e)
+        {
+            StringBuilder sb = new StringBuilder(string.Format(RES.GetString(RES.INFO_INTERPRETER_STATUS), RunningInterpreterCount, listInterpreterParams.Count));
+            foreach (ItemStatus item in listItemStatus) sb.Append("\r\n").Append(item.sStatus);
+            MessageBox.Show(sb.ToString(), APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void toolStripMenuItem8_Click(object sender, EventArgs e)
+        {
+            OpenFolder(PathAPPSCAN);
+        }
+
+        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        {
+            OpenFolder(PathAPPDISCS);
+        }
+
+        private void OpenFolder(string folder)
+        {
+            try {
+                Process.Start(folder.Replace('\\', Path.DirectorySeparatorChar));
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message, APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void createInfoImagesToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)
+        {
+            CREATEINFOIMAGES = createInfoImagesToolStripMenuItem.Checked;
+        }
+
+        #endregion
+    }
+}
