@@ -46,8 +46,12 @@ namespace DiscScanner.Tests
                 Action<double, double, double, double> sector = (m0, m1, r0, r1) =>
                 {
                     int n = (int)Math.Ceiling((m1 - m0) * 8) + 1;
+                    // A fill takes the pixels whose middle, half a pixel from their corner, is inside; a line is centred
+                    // on its pixels. Half a pixel more puts the fill where the lines are.
+                    g.TranslateTransform(0.5f, 0.5f);
                     g.FillPolygon(Brushes.Black, Enumerable.Range(0, n).Select(i => at(m0 + (m1 - m0) * i / (n - 1), r1))
                         .Concat(Enumerable.Range(0, n).Select(i => at(m1 - (m1 - m0) * i / (n - 1), r0))).ToArray());
+                    g.ResetTransform();
                 };
                 Func<double, Pen> pen = mm => new Pen(Color.Black, (float)(mm * PXMM));
                 foreach (double r in new[] { R_EDGE - 0.2, R_HOLE + 0.25 })
