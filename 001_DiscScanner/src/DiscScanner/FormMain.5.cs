@@ -256,7 +256,7 @@ namespace DiscScanner
                 discdata.xml = param.xml;
                 discdata.duplex = param.duplex;
                 discdata.image = disc.image;
-                SetReading(discdata, disc, false);
+                SetReading(discdata, disc);
                 if (disc.back != null) {
                     Directory.CreateDirectory(discdata.SavingPath);
                     PicTools2.SaveBitmap(disc.back, discdata.SavingPath + DiscDATA.FileBACKSIDE, System.Drawing.Imaging.ImageFormat.Png);

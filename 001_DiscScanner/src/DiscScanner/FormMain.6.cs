@@ -28,22 +28,23 @@ namespace DiscScanner
 
         /// <summary>
         /// Puts a reading into the disc: its records, which are also the original state, the distance
-        /// and the speed. The start time becomes that of the first record unless keepstarttime.
+        /// and the speed. The start time follows the first record, unless it was set apart from it.
         /// </summary>
-        private static void SetReading(DiscDATA discdata, Shaping2.Disc disc, bool keepstarttime)
+        private static void SetReading(DiscDATA discdata, Shaping2.Disc disc)
         {
+            bool follow = discdata.records.Count == 0 || discdata.starttime == discdata.records[0].start;
             discdata.records = disc.records;
             discdata.originalrecords = DiscDATA.CopyRecords(disc.records);
             discdata.undo.Clear();
             discdata.calcdistance = Math.Round(disc.km);
             discdata.speed = disc.speed;
-            if (!keepstarttime && disc.records.Count > 0) discdata.starttime = disc.records[0].start;
+            if (follow && disc.records.Count > 0) discdata.starttime = disc.records[0].start;
         }
 
         /// <summary>
         /// Reads the current disc again from its picture, turned by the marks set on it, or by its
         /// 24:00 mark when none is set. The picture becomes the upright one read, and the marks move
-        /// with it. A start point the user marked (SuspendStartTimeReset) is kept.
+        /// with it.
         /// </summary>
         private void InterpretDiscAgain()
         {
@@ -55,7 +56,7 @@ namespace DiscScanner
                 MoveMark(disc, ref actDiscDATA.PosX00, ref actDiscDATA.PosY00);
                 MoveMark(disc, ref actDiscDATA.PosX06, ref actDiscDATA.PosY06);
                 MoveMark(disc, ref actDiscDATA.PosX12, ref actDiscDATA.PosY12);
-                SetReading(actDiscDATA, disc, SuspendStartTimeReset);
+                SetReading(actDiscDATA, disc);
                 pictureBoxDisk.Image = disc.image;
                 actDiscDATA.image.Dispose();
                 actDiscDATA.image = disc.image;
@@ -127,13 +128,12 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// The marks and a marked start point are dropped, and the disc is read by its 24:00 mark.
+        /// The marks are dropped, and the disc is read by its 24:00 mark.
         /// </summary>
         private void clearPointsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (actDiscDATA == null) return;
             actDiscDATA.PosX00 = actDiscDATA.PosY00 = actDiscDATA.PosX06 = actDiscDATA.PosY06 = actDiscDATA.PosX12 = actDiscDATA.PosY12 = -1;
-            SuspendStartTimeReset = false;
             InterpretDiscAgain();
         }
 
@@ -146,7 +146,6 @@ namespace DiscScanner
             if (!PressedPoint(out p)) return;
             float half = (actDiscDATA.image.Width - 1) / 2f;
             actDiscDATA.starttime = Shaping2.MinuteAt(p.X, p.Y, half, half, 0);
-            SuspendStartTimeReset = true;
             actDiscDATA.SaveToFile(false);
             ShowDiscDATA();
         }

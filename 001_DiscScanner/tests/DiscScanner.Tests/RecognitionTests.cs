@@ -80,10 +80,13 @@ namespace DiscScanner.Tests
                 press(40, "ToolStripMenuItemMark24_Click");
                 press(90, "ToolStripMenuItemMark06_Click");
                 press(180, "ToolStripMenuItemMark12_Click_1");
-                press(90, "toolStripMenuItemMarkStartPoint_Click");
+                AssertDay(TestApp.Field<DiscDATA>(form, "actDiscDATA"));
+                // a start point marked apart from the first record stays when the disc is read again
+                press(75.1, "toolStripMenuItemMarkStartPoint_Click");
+                TestApp.Call(form, "clearPointsToolStripMenuItem_Click", null, EventArgs.Empty);
                 disc = DiscDATA.LoadFromFile(disc.SavingPath, false);
                 AssertDay(disc);
-                Assert.Equal(360, disc.starttime);
+                Assert.Equal(300, disc.starttime);
             }
         }
 
