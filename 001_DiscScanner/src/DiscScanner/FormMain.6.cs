@@ -227,10 +227,14 @@ namespace DiscScanner
 
         #region --- Test menu ---
 
+        /// <summary>
+        /// Load from file, offering the test picture in the program's folder.
+        /// </summary>
         private void loadTesztPictureToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            listInterpreterParams.Add(new ParamsINTERPRETER(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss"), PathAPP + FileTESTPICTURE, false, true));
-            StartINTERPRETER();
+            openFileDialogBmp.InitialDirectory = PathAPP;
+            openFileDialogBmp.FileName = FileTESTPICTURE;
+            toolStripMenuItemLoadFromFile_Click(sender, e);
         }
 
         private void toolStripMenuItem10_Click(object sender, EventArgs e)
