@@ -37,6 +37,10 @@ namespace DiscScanner
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string STARTTIME_TITLE = "STARTTIME_TITLE";
+        public readonly string STARTTIME_QUESTION = "STARTTIME_QUESTION";
+        public readonly string LIST_ADD = "LIST_ADD";
+        public readonly string LIST_REMOVE = "LIST_REMOVE";
 
         public ClassStringResources(string ns)
         {
