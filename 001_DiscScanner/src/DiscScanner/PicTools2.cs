@@ -11,12 +11,17 @@ namespace DiscScanner
     {
         /// <summary>
         /// Puts the two sides of a sheet next to each other, the front on the left, in one 24-bit
-        /// bitmap as high as the higher side. Both sources keep their resolution.
+        /// bitmap as high as the higher side. Both sources keep their resolution, and the result
+        /// takes the front's when one is known.
         /// </summary>
         public static void CombineBitmap(Bitmap front, Bitmap back, out Bitmap merged)
         {
             merged = new Bitmap(front.Width + back.Width, Math.Max(front.Height, back.Height), PixelFormat.Format24bppRgb);
-            merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
+            if (front.HorizontalResolution > 0 && front.VerticalResolution > 0)
+            {
+                // libgdiplus reports 0 dpi for every bitmap, which SetResolution rejects.
+                merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
+            }
             using (Graphics g = Graphics.FromImage(merged))
             {
                 g.Clear(Color.White);
