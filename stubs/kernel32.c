@@ -119,11 +119,42 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
 long WritePrivateProfileStringA(const char *s, const char *k, const char *v, const char *f)
 { return WritePrivateProfileString(s, k, v, f); }
 
-/* ---------- Global memory: a handle is simply the malloc'ed pointer ---------- */
-#define GMEM_ZEROINIT 0x0040
-void *GlobalAlloc(uint32_t flags, uint32_t bytes)
-{ return (flags & GMEM_ZEROINIT) ? calloc(1, bytes ? bytes : 1) : malloc(bytes ? bytes : 1); }
+/* ---------- Global memory: a handle is the block's address, always below 2 GiB ----------
+   The program turns locked addresses into 32-bit integers, so blocks are mapped with MAP_32BIT.
+   Blocks are kept in a list: freeing an unknown or already freed handle does nothing and
+   returns the handle (the Windows failure value). */
+#include <pthread.h>
+#include <sys/mman.h>
+#ifndef MAP_32BIT
+#define MAP_32BIT 0
+#endif
+typedef struct block { void *p; size_t n; struct block *next; } block;
+static block *blocks;
+static pthread_mutex_t blocks_lock = PTHREAD_MUTEX_INITIALIZER;
+
+void *GlobalAlloc(uint32_t flags, uint32_t bytes)     /* mapped memory is always zeroed */
+{
+    size_t n = bytes ? bytes : 1;
+    void *p = mmap(NULL, n, PROT_READ | PROT_WRITE, MAP_PRIVATE | MAP_ANONYMOUS | MAP_32BIT, -1, 0);
+    block *b = p == MAP_FAILED ? NULL : malloc(sizeof *b);
+    (void)flags;
+    if (!b) { if (p != MAP_FAILED) munmap(p, n); return NULL; }
+    b->p = p; b->n = n;
+    pthread_mutex_lock(&blocks_lock); b->next = blocks; blocks = b; pthread_mutex_unlock(&blocks_lock);
+    return p;
+}
 void *GlobalLock(void *h) { return h; }
 long GlobalUnlock(void *h) { (void)h; return 0; }   /* 0 + no error = no longer locked */
-void *GlobalFree(void *h) { free(h); return NULL; }     /* NULL = success */
+void *GlobalFree(void *h)                             /* NULL = success */
+{
+    pthread_mutex_lock(&blocks_lock);
+    block **pp = &blocks;
+    while (*pp && (*pp)->p != h) pp = &(*pp)->next;
+    block *b = *pp;
+    if (b) *pp = b->next;
+    pthread_mutex_unlock(&blocks_lock);
+    if (!b) return h;
+    munmap(b->p, b->n); free(b);
+    return NULL;
+}
 size_t GlobalSize(void *h) { (void)h; return 0; }
