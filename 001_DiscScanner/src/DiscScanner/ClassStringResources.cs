@@ -32,6 +32,15 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+        public readonly string WARNING_SCANNER = "WARNING_SCANNER";
+        public readonly string WARNING_SCANNER_NOT_READY = "WARNING_SCANNER_NOT_READY";
+        public readonly string WARNING_SCANNER_NO_PAGE = "WARNING_SCANNER_NO_PAGE";
+        public readonly string WARNING_SCANNER_RESOLUTION = "WARNING_SCANNER_RESOLUTION";
+        public readonly string WARNING_SCANNER_CANCELLED = "WARNING_SCANNER_CANCELLED";
+        public readonly string WARNING_SCANNER_TIMEOUT = "WARNING_SCANNER_TIMEOUT";
+        public readonly string WARNING_SCANNER_ERROR = "WARNING_SCANNER_ERROR";
+        public readonly string WARNING_TESTPAGE_DOWNLOAD = "WARNING_TESTPAGE_DOWNLOAD";
+        public readonly string INFO_SCANNER_CALIBRATED = "INFO_SCANNER_CALIBRATED";
 
         public ClassStringResources(string ns)
         {
