@@ -32,7 +32,12 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
-        public readonly string WARNING_SCANNER = "WARNING_SCANNER";
+        public readonly string QUESTION_DELETE_DISC = "QUESTION_DELETE_DISC";
+        public readonly string QUESTION_DELETE_ALL = "QUESTION_DELETE_ALL";
+        public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
+        public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
+        public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string WARNING_TITLE_SCANNER = "WARNING_TITLE_SCANNER";
         public readonly string WARNING_SCANNER_NOT_READY = "WARNING_SCANNER_NOT_READY";
         public readonly string WARNING_SCANNER_NO_PAGE = "WARNING_SCANNER_NO_PAGE";
         public readonly string WARNING_SCANNER_RESOLUTION = "WARNING_SCANNER_RESOLUTION";

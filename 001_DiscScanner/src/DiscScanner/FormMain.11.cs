@@ -137,6 +137,7 @@ namespace DiscScanner
                 }
                 listInterpreterParams.Add(new ParamsINTERPRETER(scanned, file, scanDUPLEX, false));
             }
+            StartINTERPRETER();
             if (exitcode == 0 && pages.Count > 0) return;
             switch (exitcode) {
                 case 0:
@@ -161,10 +162,8 @@ namespace DiscScanner
         private void ShowScannerWarning(string text)
         {
             RawLog(text);
-            if (formwarning_scanner == null || formwarning_scanner.IsDisposed) {
-                formwarning_scanner = new FormWarning(RES.GetString(RES.WARNING_SCANNER), RES.GetString(RES.BUTTON_OK));
-            }
-            formwarning_scanner.ShowWarning(this, text);
+            if (formwarning_scanner == null || formwarning_scanner.IsDisposed) formwarning_scanner = new FormWarning(RES.GetString(RES.WARNING_TITLE_SCANNER));
+            formwarning_scanner.AddWarning(text);
         }
 
         /// <summary>
@@ -268,6 +267,7 @@ namespace DiscScanner
         private void LoadDuplexTestPage(string file)
         {
             listInterpreterParams.Add(new ParamsINTERPRETER(DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss"), file, true, false));
+            StartINTERPRETER();
         }
 
         private void loadDuplexTestPageimageFromServerToolStripMenuItem_Click(object sender, EventArgs e)

@@ -5,38 +5,30 @@ using System.Windows.Forms;
 namespace DiscScanner
 {
     /// <summary>
-    /// A warning window of one kind (scanner, interpreter, upload). It is not modal, so the work
-    /// goes on while it is shown; a new warning of the same kind replaces the text shown.
+    /// A window that lists the warnings of one kind (scanner, interpreter, upload) as they come,
+    /// newest last. It stays open beside the main window until the user closes it.
     /// </summary>
     public class FormWarning : Form
     {
-        private Label labelMessage;
-        private Button buttonOk;
+        private ListBox listBoxWarnings;
 
-        public FormWarning(string caption, string ok)
+        public FormWarning(string title)
         {
-            Text = caption;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
+            Text = title;
+            ClientSize = new Size(520, 220);
+            StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(380, 120);
-            labelMessage = new Label();
-            labelMessage.SetBounds(12, 12, 356, 62);
-            buttonOk = new Button();
-            buttonOk.SetBounds(293, 84, 75, 25);
-            buttonOk.Text = ok;
-            buttonOk.Click += delegate { Close(); };
-            Controls.Add(labelMessage);
-            Controls.Add(buttonOk);
-            AcceptButton = buttonOk;
+            listBoxWarnings = new ListBox();
+            listBoxWarnings.Dock = DockStyle.Fill;
+            listBoxWarnings.HorizontalScrollbar = true;
+            Controls.Add(listBoxWarnings);
         }
 
-        public void ShowWarning(Form owner, string message)
+        public void AddWarning(string text)
         {
-            labelMessage.Text = message;
-            if (!Visible) Show(owner);
+            listBoxWarnings.Items.Add(DateTime.Now.ToString("HH:mm:ss") + "  " + text);
+            listBoxWarnings.TopIndex = listBoxWarnings.Items.Count - 1;
+            if (!Visible) Show();
             BringToFront();
         }
     }

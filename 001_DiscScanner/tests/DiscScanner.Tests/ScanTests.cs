@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -48,6 +49,17 @@ namespace DiscScanner.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// A main window whose interpreter threads are all busy, so that scanned pages stay in
+        /// the interpreter queue.
+        /// </summary>
+        static FormMain NewForm(out string appdata)
+        {
+            FormMain form = TestApp.NewForm(out appdata);
+            TestApp.SetField(form, "THREADLIMIT", 0);
+            return form;
+        }
+
         static void Scan(FormMain form)
         {
             TestApp.Call(form, "SCANToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -57,14 +69,14 @@ namespace DiscScanner.Tests
         static string Warning(FormMain form)
         {
             Form warning = TestApp.Field<Form>(form, "formwarning_scanner");
-            return warning == null ? null : TestApp.Field<Label>(warning, "labelMessage").Text;
+            return warning == null ? null : string.Join("\n", TestApp.Field<ListBox>(warning, "listBoxWarnings").Items.Cast<object>());
         }
 
         [Fact]
         public void ScannedPageGoesToTheInterpreterQueue()
         {
             string appdata;
-            using (FormMain form = TestApp.NewForm(out appdata)) {
+            using (FormMain form = NewForm(out appdata)) {
                 string inbox = NewInbox(appdata, Color.Red);
                 Scan(form);
                 FormMain.ParamsINTERPRETER page = (FormMain.ParamsINTERPRETER)TestApp.Field<ArrayList>(form, "listInterpreterParams")[0];
@@ -80,7 +92,7 @@ namespace DiscScanner.Tests
         public void DuplexSheetBecomesOneTwoSidedPage()
         {
             string appdata;
-            using (FormMain form = TestApp.NewForm(out appdata)) {
+            using (FormMain form = NewForm(out appdata)) {
                 NewInbox(appdata, Color.Red, Color.Blue);
                 TestApp.SetField(form, "USESCANNERADF", true);
                 TestApp.SetField(form, "DUPLEX", true);
@@ -101,7 +113,7 @@ namespace DiscScanner.Tests
         public void EmptyScannerReportsThatNoPageCame()
         {
             string appdata;
-            using (FormMain form = TestApp.NewForm(out appdata)) {
+            using (FormMain form = NewForm(out appdata)) {
                 NewInbox(appdata);
                 Scan(form);
                 Assert.Empty(TestApp.Field<ArrayList>(form, "listInterpreterParams"));
@@ -114,7 +126,7 @@ namespace DiscScanner.Tests
         public void PaperInTheFeederStartsAScan()
         {
             string appdata;
-            using (FormMain form = TestApp.NewForm(out appdata)) {
+            using (FormMain form = NewForm(out appdata)) {
                 NewInbox(appdata);
                 TestApp.SetField(form, "USESCANNERADF", true);
                 TestApp.SetField(form, "DETECTPAPER", true);
@@ -134,7 +146,7 @@ namespace DiscScanner.Tests
         public void CalibrationKeepsTheWhiteOfAnEmptySheet()
         {
             string appdata;
-            using (FormMain form = TestApp.NewForm(out appdata)) {
+            using (FormMain form = NewForm(out appdata)) {
                 NewInbox(appdata, Color.FromArgb(240, 240, 240));
                 TestApp.Call(form, "calibrateScannerToolStripMenuItem_Click", null, EventArgs.Empty);
                 Pump(form);
