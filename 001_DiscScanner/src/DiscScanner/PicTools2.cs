@@ -20,7 +20,7 @@ namespace DiscScanner
             merged = new Bitmap(front.Width + back.Width, Math.Max(front.Height, back.Height), PixelFormat.Format24bppRgb);
             if (front.HorizontalResolution > 0 && front.VerticalResolution > 0)
             {
-                // libgdiplus reports 0 dpi for every bitmap, which SetResolution rejects.
+                // libgdiplus reads no resolution from a BMP (0 dpi), which SetResolution rejects.
                 merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
             }
             using (Graphics g = Graphics.FromImage(merged))
@@ -40,7 +40,8 @@ namespace DiscScanner
             using (FileStream fs = File.OpenRead(path))
             using (Image image = Image.FromStream(fs)) {
                 Bitmap bitmap = new Bitmap(image);
-                bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                // libgdiplus reads no resolution from a BMP (0 dpi), which SetResolution rejects.
+                if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                 return bitmap;
             }
         }
