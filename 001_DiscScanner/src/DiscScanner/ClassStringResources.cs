@@ -37,6 +37,15 @@ namespace DiscScanner
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string WARNING_TITLE_SCANNER = "WARNING_TITLE_SCANNER";
+        public readonly string WARNING_SCANNER_NOT_READY = "WARNING_SCANNER_NOT_READY";
+        public readonly string WARNING_SCANNER_NO_PAGE = "WARNING_SCANNER_NO_PAGE";
+        public readonly string WARNING_SCANNER_RESOLUTION = "WARNING_SCANNER_RESOLUTION";
+        public readonly string WARNING_SCANNER_CANCELLED = "WARNING_SCANNER_CANCELLED";
+        public readonly string WARNING_SCANNER_TIMEOUT = "WARNING_SCANNER_TIMEOUT";
+        public readonly string WARNING_SCANNER_ERROR = "WARNING_SCANNER_ERROR";
+        public readonly string WARNING_TESTPAGE_DOWNLOAD = "WARNING_TESTPAGE_DOWNLOAD";
+        public readonly string INFO_SCANNER_CALIBRATED = "INFO_SCANNER_CALIBRATED";
         public readonly string STARTTIME_TITLE = "STARTTIME_TITLE";
         public readonly string STARTTIME_QUESTION = "STARTTIME_QUESTION";
         public readonly string LIST_ADD = "LIST_ADD";

@@ -14,6 +14,7 @@ namespace DiscScanner
         {
             RawLog("Application started");
             LoadDiscs();
+            InitScanner();
         }
 
         /// <summary>
