@@ -32,6 +32,9 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+        public readonly string FINE_CONTINUOUS_DRIVING = "FINE_CONTINUOUS_DRIVING";
+        public readonly string FINE_DAILY_DRIVING = "FINE_DAILY_DRIVING";
+        public readonly string FINE_NONE = "FINE_NONE";
         public readonly string QUESTION_DELETE_DISC = "QUESTION_DELETE_DISC";
         public readonly string QUESTION_DELETE_ALL = "QUESTION_DELETE_ALL";
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";

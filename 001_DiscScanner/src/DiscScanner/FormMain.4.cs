@@ -47,6 +47,8 @@ namespace DiscScanner
             pictureBoxDisk.Image = null;
             listViewRecords.Items.Clear();
             labelSavingPath.Text = "";
+            labelDailyDrivingTime.Text = "";
+            labelMaxContinuouslyDriving.Text = "";
         }
 
         protected override void Dispose(bool disposing)

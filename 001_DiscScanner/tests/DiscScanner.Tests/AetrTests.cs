@@ -1,5 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using csharptest;
 using Xunit;
 using Code = csharptest.ClassAETR.type_of_event_code;
@@ -85,6 +89,41 @@ namespace DiscScanner.Tests
             int rest = FINE.getFineTo(ClassAETR.type_of_Fine.Fine_bus_weeklyrest, fine, mod);
             Assert.Equal(fine, FINE.calc_fine_bus_weeklyrest(rest, 0, null, null, 0, mod));
             Assert.True(FINE.calc_fine_bus_weeklyrest(rest + ClassAETR.OneMinute, 0, null, null, 0, mod) < fine);
+        }
+    
+        /// <summary>
+        /// The window's driving panel, as the worker fills it for the selected disc's records.
+        /// </summary>
+        [Fact]
+        public void DrivingPanelShowsTheSelectedDiscsDriving()
+        {
+            using (FormMain form = TestApp.NewForm(out string appdata)) {
+                IntPtr handle = form.Handle;
+                DiscDATA disc = new DiscDATA { SavingPath = Path.Combine(appdata, "disc") + "/" };
+                TestApp.SetField(form, "actDiscDATA", disc);
+                Label daily = TestApp.Field<Label>(form, "labelDailyDrivingTime");
+                Label continuous = TestApp.Field<Label>(form, "labelMaxContinuouslyDriving");
+                Func<string> check = () => {
+                    daily.Text = "";
+                    TestApp.Call(form, "StartAetrWorker");
+                    for (int i = 0; i < 500 && daily.Text == ""; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                    return daily.Text + " " + continuous.Text + " " + (TestApp.Field<string>(form, "AetrInfringement") != "");
+                };
+                disc.records.Add(new Shaping2.Record { start = 360, end = 645, type = Shaping2.EventTypes.Driving });
+                Assert.Equal("4:45 4:45 True", check());
+                Assert.Equal(Color.Red, continuous.ForeColor);
+                // a 45-minute rest at 09:00 ends the continuous driving
+                disc.records.Clear();
+                disc.records.Add(new Shaping2.Record { start = 360, end = 540, type = Shaping2.EventTypes.Driving });
+                disc.records.Add(new Shaping2.Record { start = 585, end = 690, type = Shaping2.EventTypes.Driving });
+                Assert.Equal("4:45 3:00 False", check());
+                // the disc's 24 hours begin at its start time: driving from 22:00 to 03:00 is one stretch
+                disc.starttime = 1200;
+                disc.records.Clear();
+                disc.records.Add(new Shaping2.Record { start = 1320, end = 1440, type = Shaping2.EventTypes.Driving });
+                disc.records.Add(new Shaping2.Record { start = 0, end = 180, type = Shaping2.EventTypes.Driving });
+                Assert.Equal("5:00 5:00 True", check());
+            }
         }
     }
 }
