@@ -92,6 +92,9 @@ namespace DiscScanner
             for (int i = 0; i < listDiscINFO.Count; i++) {
                 DiscINFO discinfo = (DiscINFO)listDiscINFO[i];
                 discinfo.SetPos(i, panelCharts.AutoScrollPosition.Y);
+                // Raised again after the move: under Mono the overlays are otherwise drawn
+                // beneath the picture.
+                discinfo.SetParent(panelCharts);
                 discinfo.SetNumber(i + 1);
                 discinfo.picturebox.BackColor = discinfo == actDiscINFO ? Color.RoyalBlue : SystemColors.Control;
             }
