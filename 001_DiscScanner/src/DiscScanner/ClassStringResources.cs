@@ -32,11 +32,27 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+        public readonly string FINE_CONTINUOUS_DRIVING = "FINE_CONTINUOUS_DRIVING";
+        public readonly string FINE_DAILY_DRIVING = "FINE_DAILY_DRIVING";
+        public readonly string FINE_NONE = "FINE_NONE";
         public readonly string QUESTION_DELETE_DISC = "QUESTION_DELETE_DISC";
         public readonly string QUESTION_DELETE_ALL = "QUESTION_DELETE_ALL";
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string WARNING_TITLE_SCANNER = "WARNING_TITLE_SCANNER";
+        public readonly string WARNING_SCANNER_NOT_READY = "WARNING_SCANNER_NOT_READY";
+        public readonly string WARNING_SCANNER_NO_PAGE = "WARNING_SCANNER_NO_PAGE";
+        public readonly string WARNING_SCANNER_RESOLUTION = "WARNING_SCANNER_RESOLUTION";
+        public readonly string WARNING_SCANNER_CANCELLED = "WARNING_SCANNER_CANCELLED";
+        public readonly string WARNING_SCANNER_TIMEOUT = "WARNING_SCANNER_TIMEOUT";
+        public readonly string WARNING_SCANNER_ERROR = "WARNING_SCANNER_ERROR";
+        public readonly string WARNING_TESTPAGE_DOWNLOAD = "WARNING_TESTPAGE_DOWNLOAD";
+        public readonly string INFO_SCANNER_CALIBRATED = "INFO_SCANNER_CALIBRATED";
+        public readonly string STARTTIME_TITLE = "STARTTIME_TITLE";
+        public readonly string STARTTIME_QUESTION = "STARTTIME_QUESTION";
+        public readonly string LIST_ADD = "LIST_ADD";
+        public readonly string LIST_REMOVE = "LIST_REMOVE";
         public readonly string INFO_INTERPRETER_STATUS = "INFO_INTERPRETER_STATUS";
 
         public ClassStringResources(string ns)

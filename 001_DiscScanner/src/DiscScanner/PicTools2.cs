@@ -13,12 +13,17 @@ namespace DiscScanner
     {
         /// <summary>
         /// Puts the two sides of a sheet next to each other, the front on the left, in one 24-bit
-        /// bitmap as high as the higher side. Both sources keep their resolution.
+        /// bitmap as high as the higher side. Both sources keep their resolution, and the result
+        /// takes the front's when one is known.
         /// </summary>
         public static void CombineBitmap(Bitmap front, Bitmap back, out Bitmap merged)
         {
             merged = new Bitmap(front.Width + back.Width, Math.Max(front.Height, back.Height), PixelFormat.Format24bppRgb);
-            merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
+            if (front.HorizontalResolution > 0 && front.VerticalResolution > 0)
+            {
+                // libgdiplus reads no resolution from a BMP (0 dpi), which SetResolution rejects.
+                merged.SetResolution(front.HorizontalResolution, front.VerticalResolution);
+            }
             using (Graphics g = Graphics.FromImage(merged))
             {
                 g.Clear(Color.White);
@@ -121,6 +126,7 @@ namespace DiscScanner
             using (FileStream fs = File.OpenRead(path))
             using (Image image = Image.FromStream(fs)) {
                 Bitmap bitmap = new Bitmap(image);
+                // libgdiplus reads no resolution from a BMP (0 dpi), which SetResolution rejects.
                 if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
                 return bitmap;
             }
