@@ -37,6 +37,13 @@ namespace DiscScanner
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string START_TIME = "START_TIME";
+        public readonly string FINISH_TIME = "FINISH_TIME";
+        public readonly string WARNING_FINISH_BEFORE_START = "WARNING_FINISH_BEFORE_START";
+        public readonly string BORDER_COUNTRY = "BORDER_COUNTRY";
+        public readonly string TITLE_DISC_IMAGE = "TITLE_DISC_IMAGE";
+        public readonly string INFO_NO_SPEED = "INFO_NO_SPEED";
+        public readonly string INFO_SPEED_AT = "INFO_SPEED_AT";
 
         public ClassStringResources(string ns)
         {
