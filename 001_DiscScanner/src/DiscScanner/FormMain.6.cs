@@ -57,7 +57,6 @@ namespace DiscScanner
                 MoveMark(disc, ref actDiscDATA.PosX06, ref actDiscDATA.PosY06);
                 MoveMark(disc, ref actDiscDATA.PosX12, ref actDiscDATA.PosY12);
                 SetReading(actDiscDATA, disc);
-                pictureBoxDisk.Image = disc.image;
                 actDiscDATA.image.Dispose();
                 actDiscDATA.image = disc.image;
                 actDiscDATA.SaveToFile(true);
@@ -66,7 +65,6 @@ namespace DiscScanner
                 thumbnail.Dispose();
                 ShowDiscDATA();
                 ShowRecords();
-                panelSpeed.Invalidate();
                 StartAetrWorker();
             } finally {
                 Cursor = Cursors.Default;
@@ -88,12 +86,13 @@ namespace DiscScanner
 
         /// <summary>
         /// Where the disc menu was opened, as a point of the disc picture; false when the front of
-        /// the current disc is not shown there. pictureBoxDisk shows the picture zoomed and centred.
+        /// the current disc (bitmapRecords) is not shown there. pictureBoxDisk shows it zoomed and
+        /// centred.
         /// </summary>
         private bool PressedPoint(out PointF p)
         {
             p = PointF.Empty;
-            if (actDiscDATA == null || actDiscDATA.image == null || pictureBoxDisk.Image != actDiscDATA.image || MouseDownX < 0) return false;
+            if (actDiscDATA == null || actDiscDATA.image == null || bitmapRecords == null || pictureBoxDisk.Image != bitmapRecords || MouseDownX < 0) return false;
             Size box = pictureBoxDisk.ClientSize, image = actDiscDATA.image.Size;
             float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
             p = new PointF((MouseDownX - (box.Width - image.Width * scale) / 2) / scale, (MouseDownY - (box.Height - image.Height * scale) / 2) / scale);
@@ -202,25 +201,31 @@ namespace DiscScanner
         }
 
         /// <summary>
+        /// The back side, or both sides, of the current disc while pictureBoxDisk shows them.
+        /// </summary>
+        private Bitmap bitmapSides;
+
+        /// <summary>
         /// Shows the front, the back or both sides next to each other of the current disc; the
-        /// front when it has no back side.
+        /// front, with its records, when it has no back side.
         /// </summary>
         private void ShowSide(bool front, bool back)
         {
             if (actDiscDATA == null || actDiscDATA.image == null) return;
-            Image shown = pictureBoxDisk.Image;
-            Bitmap backside = back && File.Exists(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE) ? PicTools2.LoadBitmap(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE) : null;
-            if (backside == null) {
-                pictureBoxDisk.Image = actDiscDATA.image;
-            } else if (!front) {
-                pictureBoxDisk.Image = backside;
+            Bitmap old = bitmapSides;
+            bitmapSides = null;
+            if (back && File.Exists(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE)) {
+                bitmapSides = PicTools2.LoadBitmap(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE);
+                if (front) {
+                    Bitmap backside = bitmapSides;
+                    PicTools2.CombineBitmap(bitmapRecords ?? actDiscDATA.image, backside, out bitmapSides);
+                    backside.Dispose();
+                }
+                pictureBoxDisk.Image = bitmapSides;
             } else {
-                Bitmap both;
-                PicTools2.CombineBitmap(actDiscDATA.image, backside, out both);
-                backside.Dispose();
-                pictureBoxDisk.Image = both;
+                ShowDiscPicture();
             }
-            if (shown != null && shown != actDiscDATA.image && shown != pictureBoxDisk.Image) shown.Dispose();
+            if (old != null) old.Dispose();
         }
 
         #endregion

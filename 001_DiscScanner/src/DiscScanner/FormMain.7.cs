@@ -768,11 +768,10 @@ namespace DiscScanner
         /// <summary>
         /// The chart as the disc picture shows it: centred, upright (24:00 at the top), the time
         /// running clockwise; the picture's half width is DISC_HALF_MM. The records are painted
-        /// on the levels the activity stylus writes them at (index = Shaping2.EventTypes), the
+        /// on the levels the activity stylus writes them at (Shaping2.R_LEVEL), the
         /// special events at RADIUS_MARKER_MM, all in mm from the centre.
         /// </summary>
         private const float DISC_HALF_MM = 62.5f;
-        private static readonly float[] RECORD_RADIUS_MM = { 35.0f, 34.0f, 33.0f, 31.5f };
         private const float RADIUS_MARKER_MM = 37.0f;
         /// <summary>
         /// Colours of the special events by DiscDATA.SpecialTypes, those of their menu items.
@@ -822,7 +821,7 @@ namespace DiscScanner
                     event_angle_start = r.start / 4.0;
                     event_type = r.type;
                     using (Pen pen = new Pen(Color.FromArgb(160, EventColors[(int)event_type]), (event_type == Shaping2.EventTypes.Driving ? 2f : 1f) * mm)) {
-                        g.DrawArc(pen, Circle(cx, cy, RECORD_RADIUS_MM[(int)event_type] * mm), (float)event_angle_start - 90, (r.end - r.start) / 4f);
+                        g.DrawArc(pen, Circle(cx, cy, (float)Shaping2.R_LEVEL[(int)event_type] * mm), (float)event_angle_start - 90, (r.end - r.start) / 4f);
                     }
                 }
                 using (Font font = new Font(FontFamily.GenericSansSerif, 3 * mm, GraphicsUnit.Pixel)) {
@@ -858,18 +857,7 @@ namespace DiscScanner
             double cx = image.Width / 2.0, cy = image.Height / 2.0;
             double ix = (x - client.Width / 2.0) / scale + cx, iy = (y - client.Height / 2.0) / scale + cy;
             if (Math.Sqrt((ix - cx) * (ix - cx) + (iy - cy) * (iy - cy)) > Math.Min(cx, cy)) return -1;
-            return MinuteAt(ix, iy, cx, cy, 0);
-        }
-
-        /// <summary>
-        /// The minute of the disc's clock (0..1439) under the point x, y of a disc centred on
-        /// cx, cy whose 24:00 lies at angle degrees clockwise from up.
-        /// </summary>
-        private static int MinuteAt(double x, double y, double cx, double cy, double angle)
-        {
-            double a = Math.Atan2(x - cx, cy - y) * 180 / Math.PI - angle;
-            a = (a % 360 + 360) % 360;
-            return (int)(a * DAYMINUTES / 360) % DAYMINUTES;
+            return Shaping2.MinuteAt(ix, iy, cx, cy, 0);
         }
 
         /// <summary>
@@ -892,7 +880,7 @@ namespace DiscScanner
         /// <summary>
         /// The top of the speed scale, km/h (that of the chart).
         /// </summary>
-        private const int SPEEDSCALE = 125;
+        private const int SPEEDSCALE = Shaping2.SPEED_MAX;
         private int speedCursorMinute = -1;
 
         private RectangleF SpeedPlot()
