@@ -80,6 +80,8 @@ namespace DiscScanner
             labelDistance1.Text = Distance(actDiscDATA.startodometer1, actDiscDATA.finishodometer1);
             labelDistance2.Text = Distance(actDiscDATA.startodometer2, actDiscDATA.finishodometer2);
             labelDistance3.Text = Distance(actDiscDATA.startodometer3, actDiscDATA.finishodometer3);
+            // The distance read off the disc, beside each vehicle's odometer distance.
+            labelCalcDistance1.Text = labelCalcDistance2.Text = labelCalcDistance3.Text = actDiscDATA.calcdistance < 0 ? "" : actDiscDATA.calcdistance.ToString("0");
         }
 
         /// <summary>

@@ -57,6 +57,8 @@ namespace DiscScanner.Tests
                     Assert.InRange(disc.speed[800], 0, 1);
                 }
                 Assert.True(File.Exists(TestApp.Field<string>(form, "PathAPPSCAN") + "workzone2_work.png"));
+                TestApp.Call(form, "SelectDisc", TestApp.Field<ArrayList>(form, "listDiscINFO")[1]);
+                Assert.Equal("212", TestApp.Field<Label>(form, "labelCalcDistance1").Text);
             }
         }
 
