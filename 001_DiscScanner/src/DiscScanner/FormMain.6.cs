@@ -85,17 +85,25 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// Where the disc menu was opened, as a point of the disc picture; false when the front of
-        /// the current disc (bitmapRecords) is not shown there. pictureBoxDisk shows it zoomed and
+        /// The point of the picture in pictureBoxDisk under its point x, y: it is shown zoomed and
         /// centred.
+        /// </summary>
+        private PointF ImagePoint(int x, int y)
+        {
+            Size box = pictureBoxDisk.ClientSize, image = pictureBoxDisk.Image.Size;
+            float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
+            return new PointF((x - box.Width / 2f) / scale + image.Width / 2f, (y - box.Height / 2f) / scale + image.Height / 2f);
+        }
+
+        /// <summary>
+        /// Where the disc menu was opened, as a point of the disc picture; false when the front of
+        /// the current disc (bitmapRecords) is not shown there.
         /// </summary>
         private bool PressedPoint(out PointF p)
         {
             p = PointF.Empty;
             if (actDiscDATA == null || actDiscDATA.image == null || bitmapRecords == null || pictureBoxDisk.Image != bitmapRecords || MouseDownX < 0) return false;
-            Size box = pictureBoxDisk.ClientSize, image = actDiscDATA.image.Size;
-            float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
-            p = new PointF((MouseDownX - (box.Width - image.Width * scale) / 2) / scale, (MouseDownY - (box.Height - image.Height * scale) / 2) / scale);
+            p = ImagePoint(MouseDownX, MouseDownY);
             return true;
         }
 

@@ -852,12 +852,10 @@ namespace DiscScanner
         {
             Image image = pictureBoxDisk.Image;
             if (image == null || x < 0 || y < 0) return -1;
-            Size client = pictureBoxDisk.ClientSize;
-            float scale = Math.Min((float)client.Width / image.Width, (float)client.Height / image.Height);
+            PointF p = ImagePoint(x, y);
             double cx = image.Width / 2.0, cy = image.Height / 2.0;
-            double ix = (x - client.Width / 2.0) / scale + cx, iy = (y - client.Height / 2.0) / scale + cy;
-            if (Math.Sqrt((ix - cx) * (ix - cx) + (iy - cy) * (iy - cy)) > Math.Min(cx, cy)) return -1;
-            return Shaping2.MinuteAt(ix, iy, cx, cy, 0);
+            if (Math.Sqrt((p.X - cx) * (p.X - cx) + (p.Y - cy) * (p.Y - cy)) > Math.Min(cx, cy)) return -1;
+            return Shaping2.MinuteAt(p.X, p.Y, cx, cy, 0);
         }
 
         /// <summary>
