@@ -32,6 +32,29 @@ namespace DiscScanner
         public readonly string INFO_PAPER_DETECT = "INFO_PAPER_DETECT";
         public readonly string INFO_FASTINPUTMODE = "INFO_FASTINPUTMODE";
         public readonly string QUESTION_EXIT = "QUESTION_EXIT";
+        public readonly string QUESTION_RESTART = "QUESTION_RESTART";
+        public readonly string OPEN_FAILED = "OPEN_FAILED";
+        public readonly string ABOUT_TEXT = "ABOUT_TEXT";
+        public readonly string TERMID_TITLE = "TERMID_TITLE";
+        public readonly string TERMID_ID = "TERMID_ID";
+        public readonly string TERMID_COMMENT = "TERMID_COMMENT";
+        public readonly string SETTINGS_TITLE = "SETTINGS_TITLE";
+        public readonly string SETTINGS_SCANNERMODE = "SETTINGS_SCANNERMODE";
+        public readonly string SETTINGS_SERVERSTORING = "SETTINGS_SERVERSTORING";
+        public readonly string SETTINGS_AUTOMATICSTORING = "SETTINGS_AUTOMATICSTORING";
+        public readonly string SETTINGS_EMPTYDISKUPLOAD = "SETTINGS_EMPTYDISKUPLOAD";
+        public readonly string SETTINGS_STRICTCHECKING = "SETTINGS_STRICTCHECKING";
+        public readonly string SETTINGS_FASTINPUTMODE = "SETTINGS_FASTINPUTMODE";
+        public readonly string SETTINGS_REVERSENAME = "SETTINGS_REVERSENAME";
+        public readonly string SETTINGS_MAXDOWNRAW = "SETTINGS_MAXDOWNRAW";
+        public readonly string SETTINGS_WORKPATH = "SETTINGS_WORKPATH";
+        public readonly string SETTINGS_LOGPATH = "SETTINGS_LOGPATH";
+        public readonly string SETTINGS_NEXTSTART = "SETTINGS_NEXTSTART";
+        public readonly string FASTKEYS_TITLE = "FASTKEYS_TITLE";
+        public readonly string FASTKEYS_KEY = "FASTKEYS_KEY";
+        public readonly string FASTKEYS_ACTION = "FASTKEYS_ACTION";
+        public readonly string FASTKEYS_PREVIOUSDISC = "FASTKEYS_PREVIOUSDISC";
+        public readonly string FASTKEYS_NEXTDISC = "FASTKEYS_NEXTDISC";
 
         public ClassStringResources(string ns)
         {

@@ -13,6 +13,7 @@ namespace DiscScanner
         private void OnStartApplication()
         {
             RawLog("Application started");
+            toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
         }
 
         /// <summary>

@@ -1,0 +1,104 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DiscScanner.Tests
+{
+    public class SettingsTests
+    {
+        [Fact]
+        public void ChosenLanguageIsStoredAndTheNextStartShowsIt()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo uiculture = Thread.CurrentThread.CurrentUICulture;
+            try {
+                string appdata;
+                using (FormMain form = TestApp.NewForm(out appdata)) {
+                    Assert.True((bool)TestApp.Call(form, "SaveLanguage", "hu-HU"));
+                }
+                string ini = Directory.GetFiles(TestApp.DataFolder(appdata), "*.ini").Single();
+                Assert.Contains("name=hu-HU", File.ReadAllText(ini));
+                using (FormMain form = new FormMain()) {
+                    Assert.Equal("Beállítások", TestApp.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").Text);
+                    Assert.Equal("Járművezető:", TestApp.Field<Label>(form, "labelDriverName").Text);
+                    Assert.Equal("Vezetés", TestApp.Field<string>(form, "StrEventDRIVING"));
+                    Assert.Equal("Igen", MessageBoxManager.Yes);
+                    // The language in use needs no restart.
+                    Assert.False((bool)TestApp.Call(form, "SaveLanguage", "hu-HU"));
+                    // Serbian is found through the culture's parents (sr-Latn-RS, sr-Latn, sr).
+                    TestApp.Call(form, "SaveLanguage", "sr-Latn-RS");
+                }
+                using (FormMain form = new FormMain()) {
+                    Assert.Equal("Podešavanja", TestApp.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").Text);
+                }
+            } finally {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Thread.CurrentThread.CurrentUICulture = uiculture;
+            }
+        }
+
+        [Fact]
+        public void MessageBoxButtonsShowTheProgramsCaptions()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                MessageBoxManager.Yes = "Igen";
+                MessageBoxManager.No = "Nem";
+                string captions = null;
+                using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 500 }) {
+                    timer.Tick += (s, e) => {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+                            captions = string.Join(",", box.Controls.OfType<Button>().Select(b => b.Text).OrderBy(t => t));
+                            box.Close();
+                        }
+                    };
+                    timer.Start();
+                    MessageBox.Show("?", "", MessageBoxButtons.YesNo);
+                }
+                Assert.Equal("Igen,Nem", captions);
+            }
+        }
+
+        [Fact]
+        public void ProgramSettingsTakeEffectAtTheNextStart()
+        {
+            string appdata;
+            string work = Path.Combine(Path.GetTempPath(), "discscanner-tests", Guid.NewGuid().ToString("N"), "work");
+            string log = Path.Combine(Path.GetDirectoryName(work), "log");
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                // ScannerMode, ServerStoring, AutomaticStoring, EnableEmptyDiskUpload, EnableStrictChecking,
+                // FastinputMode, ReverseName, MaxDownRaw, WorkPath, LogPath
+                TestApp.Call(form, "SaveProgramSettings", new object[] { new object[] { true, true, false, true, true, false, false, 12, work, log } });
+                Assert.False(TestApp.Field<bool>(form, "SCANNERMODE"));
+            }
+            using (FormMain form = new FormMain()) {
+                Assert.True(TestApp.Field<bool>(form, "SCANNERMODE"));
+                Assert.False(TestApp.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").Available);
+                Assert.True(TestApp.Field<bool>(form, "ENABLESTRICTCHECKING"));
+                Assert.Equal(12, TestApp.Field<int>(form, "MAXDOWNRAW"));
+                // The folders typed without a closing separator still hold the discs and the logs.
+                Assert.True(Directory.Exists(work));
+                Assert.Single(Directory.GetFiles(log, "*.log"));
+            }
+        }
+
+        [Fact]
+        public void NewTerminalIdChangesTheTitleAndTheDiscsFolder()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                TestApp.Call(form, "SetTerminalID", "T42", "Depot 2");
+                Assert.Equal("AETR Control - " + Program.DiscScannerDescription + ": Depot 2", form.Text);
+                Assert.True(Directory.Exists(Path.Combine(TestApp.DataFolder(appdata), "Discs", "T42")));
+            }
+            using (FormMain form = new FormMain()) {
+                Assert.Equal("T42", TestApp.Field<string>(form, "TERMID"));
+                Assert.EndsWith(": Depot 2", form.Text);
+            }
+        }
+    }
+}
