@@ -68,9 +68,11 @@ namespace DiscScanner
             TERMIDCOMMENT = comment;
             Text = (TERMIDCOMMENT != "") ? APPHEADER + ": " + TERMIDCOMMENT : APPHEADER;
             if (termid == TERMID) return;
+            if (actDiscDATA != null) actDiscDATA.SaveToFile(false);
             TERMID = termid;
             PathAPPDISCS = PathAPPWORK + TERMID + "\\";
             if (!Directory.Exists(PathAPPDISCS)) Directory.CreateDirectory(PathAPPDISCS);
+            LoadDiscs();
         }
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
@@ -182,6 +184,8 @@ namespace DiscScanner
         {
             if (fastkeys == null) fastkeys = new FastKey[] {
                 new FastKey(Keys.F2, SCANToolStripMenuItem, SCANToolStripMenuItem_Click),
+                new FastKey(Keys.F3, RES.GetString(RES.FASTKEYS_PREVIOUSDISC), null, (s, e) => SelectNextDisc(-1)),
+                new FastKey(Keys.F4, RES.GetString(RES.FASTKEYS_NEXTDISC), null, (s, e) => SelectNextDisc(1)),
                 new FastKey(Keys.F5, change_to_driving_ToolStripMenuItem, change_to_driving_ToolStripMenuItem_Click),
                 new FastKey(Keys.F6, change_to_work_ToolStripMenuItem, change_to_work_ToolStripMenuItem_Click),
                 new FastKey(Keys.F7, change_to_availability_ToolStripMenuItem, change_to_availability_ToolStripMenuItem_Click),
@@ -191,6 +195,19 @@ namespace DiscScanner
                 new FastKey(Keys.F12, setPostponedToolStripMenuItem, setPostponedToolStripMenuItem_Click),
             };
             return fastkeys;
+        }
+
+        /// <summary>
+        /// Selects the disc the given number of places below (or above) the current one in the
+        /// list; with none selected, the first (or last) one.
+        /// </summary>
+        private void SelectNextDisc(int step)
+        {
+            int i = (actDiscINFO == null) ? ((step > 0) ? 0 : listDiscINFO.Count - 1) : listDiscINFO.IndexOf(actDiscINFO) + step;
+            if (i < 0 || i >= listDiscINFO.Count) return;
+            DiscINFO discinfo = (DiscINFO)listDiscINFO[i];
+            SelectDisc(discinfo);
+            panelCharts.ScrollControlIntoView(discinfo.picturebox);
         }
 
         private void toolStripMenuItemFastKeys_CheckStateChanged(object sender, EventArgs e)

@@ -13,6 +13,8 @@ namespace DiscScanner
         private void OnStartApplication()
         {
             RawLog("Application started");
+            LoadDiscs();
+            InitScanner();
             toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
         }
 

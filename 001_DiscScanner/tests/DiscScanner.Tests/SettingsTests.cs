@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -86,18 +89,69 @@ namespace DiscScanner.Tests
             }
         }
 
+        static string Picture(string folder)
+        {
+            string file = Path.Combine(folder, "disc.png");
+            using (Bitmap bmp = new Bitmap(300, 300)) {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.White);
+                bmp.Save(file, ImageFormat.Png);
+            }
+            return file;
+        }
+
         [Fact]
-        public void NewTerminalIdChangesTheTitleAndTheDiscsFolder()
+        public void NewTerminalIdChangesTheTitleAndTheDiscList()
         {
             string appdata;
             using (FormMain form = TestApp.NewForm(out appdata)) {
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", Picture(appdata), false, true));
+                ArrayList discs = TestApp.Field<ArrayList>(form, "listDiscINFO");
+                Assert.Single(discs);
                 TestApp.Call(form, "SetTerminalID", "T42", "Depot 2");
                 Assert.Equal("AETR Control - " + Program.DiscScannerDescription + ": Depot 2", form.Text);
+                Assert.Empty(discs);
                 Assert.True(Directory.Exists(Path.Combine(TestApp.DataFolder(appdata), "Discs", "T42")));
+                string ini = File.ReadAllText(Directory.GetFiles(TestApp.DataFolder(appdata), "*.ini").Single());
+                Assert.Contains("ProgramID=T42", ini);
+                Assert.Contains("CommentProgramID=Depot 2", ini);
+                // Back to the first ID, its disc is listed again.
+                TestApp.Call(form, "SetTerminalID", "", "");
+                Assert.Single(discs);
             }
-            using (FormMain form = new FormMain()) {
-                Assert.Equal("T42", TestApp.Field<string>(form, "TERMID"));
-                Assert.EndsWith(": Depot 2", form.Text);
+        }
+
+        static bool Press(FormMain form, Keys key)
+        {
+            KeyEventArgs e = new KeyEventArgs(key);
+            TestApp.Call(form, "FormMain_KeyDown_1", form, e);
+            return e.Handled;
+        }
+
+        [Fact]
+        public void FastKeysAreListedAndDoWhatTheListSays()
+        {
+            string appdata;
+            using (FormMain form = TestApp.NewForm(out appdata)) {
+                string file = Picture(appdata);
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true), new FormMain.ParamsINTERPRETER("", file, false, true));
+                ArrayList discs = TestApp.Field<ArrayList>(form, "listDiscINFO");
+                TestApp.Field<ToolStripMenuItem>(form, "toolStripMenuItemFastKeys").Checked = true;
+                FormFastMode fastmode = TestApp.Field<FormFastMode>(form, "formfastmode");
+                Assert.True(fastmode.Visible);
+                ListViewItem[] items = fastmode.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().ToArray();
+                Assert.Contains(items, i => i.Text == "F4" && i.SubItems[1].Text == "Next disc");
+                Assert.Contains(items, i => i.Text == "F5" && i.SubItems[1].Text == "Change to > Driving");
+
+                Assert.True(Press(form, Keys.F4));
+                Assert.Same(discs[0], TestApp.Field<DiscINFO>(form, "actDiscINFO"));
+                Press(form, Keys.F4);
+                Assert.Same(discs[1], TestApp.Field<DiscINFO>(form, "actDiscINFO"));
+                Press(form, Keys.F3);
+                Assert.Same(discs[0], TestApp.Field<DiscINFO>(form, "actDiscINFO"));
+                // The key of a hidden menu item does nothing; other keys are left to the controls.
+                TestApp.Field<ToolStripMenuItem>(form, "change_to_ToolStripMenuItem").Visible = false;
+                Assert.False(Press(form, Keys.F5));
+                Assert.False(Press(form, Keys.A));
             }
         }
     }
