@@ -165,7 +165,9 @@ namespace DiscScanner
         private void OpenWithSystem(string target)
         {
             try {
-                Process.Start(target);
+                // Mono's shell execute does not reach the desktop's opener on Linux; xdg-open is that opener.
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", "\"" + target + "\"");
+                else Process.Start(target);
             } catch (Exception ex) {
                 MessageBox.Show(string.Format(RES.GetString(RES.OPEN_FAILED), target) + "\n" + ex.Message, APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
