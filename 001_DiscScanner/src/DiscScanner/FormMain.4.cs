@@ -15,6 +15,7 @@ namespace DiscScanner
             RawLog("Application started");
             LoadDiscs();
             InitScanner();
+            toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -264,21 +263,12 @@ namespace DiscScanner
 
         private void toolStripMenuItem8_Click(object sender, EventArgs e)
         {
-            OpenFolder(PathAPPSCAN);
+            OpenWithSystem(Path.GetFullPath(PathAPPSCAN));
         }
 
         private void toolStripMenuItem6_Click(object sender, EventArgs e)
         {
-            OpenFolder(PathAPPDISCS);
-        }
-
-        private void OpenFolder(string folder)
-        {
-            try {
-                Process.Start(folder.Replace('\\', Path.DirectorySeparatorChar));
-            } catch (Exception ex) {
-                MessageBox.Show(ex.Message, APPHEADER, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
+            OpenWithSystem(Path.GetFullPath(PathAPPDISCS));
         }
 
         private void createInfoImagesToolStripMenuItem_CheckStateChanged(object sender, EventArgs e)

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using static DiscScanner.Shaping2;
 
@@ -19,6 +21,18 @@ namespace DiscScanner.Tests
             new Record { start = 730, end = 1440, type = EventTypes.Rest },
         };
         public const double DayKm = 212;
+
+        /// <summary>A picture file of the Day's disc, upright, as the program loads it.</summary>
+        public static string DiscFile(string folder, string name)
+        {
+            string file = Path.Combine(folder, name);
+            using (Bitmap page = Page(1600, 1600))
+            {
+                Draw(page, 800, 800, 0, Day, DayKm, true);
+                page.Save(file, ImageFormat.Png);
+            }
+            return file;
+        }
 
         /// <summary>A white 300 dpi page.</summary>
         public static Bitmap Page(int width, int height)

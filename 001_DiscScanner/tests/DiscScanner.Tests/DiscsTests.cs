@@ -12,12 +12,7 @@ namespace DiscScanner.Tests
     {
         static string WritePicture(string folder, string name)
         {
-            string file = Path.Combine(folder, name);
-            using (Bitmap bmp = DiscDrawing.Page(1600, 1600)) {
-                DiscDrawing.Draw(bmp, 800, 800, 0, DiscDrawing.Day, DiscDrawing.DayKm, true);
-                bmp.Save(file, ImageFormat.Png);
-            }
-            return file;
+            return DiscDrawing.DiscFile(folder, name);
         }
 
         static ArrayList Discs(FormMain form)
