@@ -37,6 +37,23 @@ namespace DiscScanner
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
+        public readonly string WARNING_SERVER_NOT_REACHED = "WARNING_SERVER_NOT_REACHED";
+        public readonly string WARNING_TITLE_UPLOAD = "WARNING_TITLE_UPLOAD";
+        public readonly string WARNING_MANDATORY_FIELDS = "WARNING_MANDATORY_FIELDS";
+        public readonly string UPLOAD_REFUSED = "UPLOAD_REFUSED";
+        public readonly string UPLOAD_FAILED = "UPLOAD_FAILED";
+        public readonly string INFO_GETTING_RAW = "INFO_GETTING_RAW";
+        public readonly string INFO_NO_RAW_DISC = "INFO_NO_RAW_DISC";
+        public readonly string INFO_PROCESSING_STARTED = "INFO_PROCESSING_STARTED";
+        public readonly string INFO_NAME_ADDED = "INFO_NAME_ADDED";
+        public readonly string INFO_UP_TO_DATE = "INFO_UP_TO_DATE";
+        public readonly string QUESTION_INSTALL_UPDATE = "QUESTION_INSTALL_UPDATE";
+        public readonly string PROXY_TITLE = "PROXY_TITLE";
+        public readonly string PROXY_ENABLE = "PROXY_ENABLE";
+        public readonly string PROXY_SERVER = "PROXY_SERVER";
+        public readonly string PROXY_USERNAME = "PROXY_USERNAME";
+        public readonly string PROXY_PASSWORD = "PROXY_PASSWORD";
+        public readonly string PROXY_DOMAIN = "PROXY_DOMAIN";
 
         public ClassStringResources(string ns)
         {

@@ -649,7 +649,7 @@ namespace DiscScanner
             this.Cursor = Cursors.WaitCursor;
             try {
                 // --- Send Processing ---
-                SendRequestProcessingDisks(TERMID);
+                if (DiscsUploaded) SendRequestProcessingDisks(TERMID);
             } catch {
             }
             this.Cursor = Cursors.Default;

@@ -14,6 +14,8 @@ namespace DiscScanner
         {
             RawLog("Application started");
             LoadDiscs();
+            timerStoring.Enabled = AUTOMATICSTORING && (SERVERSTORING || !SCANNERMODE);
+            new Thread(LoadServerLists) { IsBackground = true }.Start();
         }
 
         /// <summary>

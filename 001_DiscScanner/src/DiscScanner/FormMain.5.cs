@@ -316,7 +316,7 @@ namespace DiscScanner
         {
             if (actDiscINFO == null) return;
             if (MessageBox.Show(RES.GetString(RES.QUESTION_DELETE_DISC), APPHEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
-            DeleteDisk(actDiscINFO);
+            if (DeleteRawDisc(actDiscINFO)) DeleteDisk(actDiscINFO);
         }
 
         private void toolStripMenuItemDeleteAll_Click(object sender, EventArgs e)
@@ -324,7 +324,7 @@ namespace DiscScanner
             if (listDiscINFO.Count == 0) return;
             if (MessageBox.Show(RES.GetString(RES.QUESTION_DELETE_ALL), APPHEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
             foreach (DiscINFO discinfo in listDiscINFO.ToArray()) {
-                if (!discinfo.uploading) DeleteDisk(discinfo);
+                if (!discinfo.uploading && DeleteRawDisc(discinfo)) DeleteDisk(discinfo);
             }
         }
 
@@ -332,7 +332,7 @@ namespace DiscScanner
         {
             if (contextDiscINFO == null) return;
             if (MessageBox.Show(RES.GetString(RES.QUESTION_DELETE_DISC), APPHEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
-            DeleteDisk(contextDiscINFO);
+            if (DeleteRawDisc(contextDiscINFO)) DeleteDisk(contextDiscINFO);
         }
 
         /// <summary>
