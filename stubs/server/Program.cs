@@ -1,8 +1,8 @@
 /*
  * Stand-in for the company's disc server that DiscScanner talks to (INI [GENERAL] Server). The
- * real server cannot be had; this small program answers the same 14 requests with real storage
- * in a folder, so uploading, raw discs, drivers and vehicles, processing and updates can be used
- * and tested.
+ * real server cannot be had; this small program answers the same 14 requests (and the scanner's
+ * duplex test page) with real storage in a folder, so uploading, raw discs, drivers and vehicles,
+ * processing and updates can be used and tested.
  *
  *   mono DiscServer.exe <port> <folder>      listens on http://127.0.0.1:<port>/ until stopped
  *
@@ -44,6 +44,7 @@
  * POST rawdelete/<id>      the terminal deleted it: it is removed from raw/out/
  * GET  program-version/scanner          the latest version (installer/version.txt)
  * GET  installer/SetupDiscScanner.zip   its installer (installer/SetupDiscScanner.zip)
+ * GET  duplex_testpage.bmp            the scanner's duplex test page (duplex_testpage.bmp)
  *
  * Raw discs are placed by copying <id>.png (and <id>.xml) into <folder>/raw/, a new version by
  * writing installer/version.txt and installer/SetupDiscScanner.zip. Each request is logged on
@@ -135,7 +136,7 @@ namespace DiscServer
             Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + request.HttpMethod + " /" + path + " " + status);
             try {
                 context.Response.StatusCode = status;
-                context.Response.ContentType = status == 200 && path.EndsWith(".zip") ? "application/zip" : "text/plain; charset=utf-8";
+                context.Response.ContentType = status == 200 && path.EndsWith(".zip") ? "application/zip" : status == 200 && path.EndsWith(".bmp") ? "image/bmp" : "text/plain; charset=utf-8";
                 context.Response.ContentLength64 = answer.Length;
                 context.Response.OutputStream.Write(answer, 0, answer.Length);
                 context.Response.Close();
@@ -166,9 +167,9 @@ namespace DiscServer
                 text = AddToList(folder, "lplates.txt", Value(Parts(contentType, body), "name"));
             } else if (!post && path == "program-version/scanner") {
                 text = ReadFile(Path.Combine(folder, "installer", "version.txt"), "No version is published.").Trim();
-            } else if (!post && path == "installer/SetupDiscScanner.zip") {
-                string file = Path.Combine(folder, "installer", "SetupDiscScanner.zip");
-                ReadFile(file, "No installer is published.");
+            } else if (!post && (path == "installer/SetupDiscScanner.zip" || path == "duplex_testpage.bmp")) {
+                string file = Path.Combine(folder, path == "duplex_testpage.bmp" ? "" : "installer", Path.GetFileName(path));
+                ReadFile(file, "No such file is published.");
                 return File.ReadAllBytes(file);
             } else if (id.IndexOfAny(new[] { '/', '\\' }) >= 0 || id.Contains("..")) {
                 throw new Refusal(400, "Not a valid id: " + id);

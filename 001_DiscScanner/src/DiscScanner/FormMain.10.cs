@@ -288,14 +288,13 @@ namespace DiscScanner
         /// </summary>
         private void SetLastUploaded(DiscDATA discdata)
         {
-            int i = discdata.vehicle3 != "" ? 3 : discdata.vehicle2 != "" ? 2 : 1;
-            Func<string, string> last = name => (string)typeof(DiscDATA).GetField(name + i).GetValue(discdata);
+            int tab = LastVehicleTab(discdata);
             AutomaticFilling_LastUploaded_DriverName = discdata.drivername;
             AutomaticFilling_LastUploaded_FinishDate = discdata.finishdate;
-            AutomaticFilling_LastUploaded_FinishLocation = last("finishlocation");
-            AutomaticFilling_LastUploaded_LastVehicle = last("vehicle");
-            AutomaticFilling_LastUploaded_LastTrailer = last("trailer");
-            AutomaticFilling_LastUploaded_FinishOdometer = last("finishodometer");
+            AutomaticFilling_LastUploaded_FinishLocation = TabValue(discdata, "finishlocation", tab);
+            AutomaticFilling_LastUploaded_LastVehicle = TabValue(discdata, "vehicle", tab);
+            AutomaticFilling_LastUploaded_LastTrailer = TabValue(discdata, "trailer", tab);
+            AutomaticFilling_LastUploaded_FinishOdometer = TabValue(discdata, "finishodometer", tab);
             DiscsUploaded = true;
         }
 

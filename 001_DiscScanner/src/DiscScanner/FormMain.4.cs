@@ -14,6 +14,8 @@ namespace DiscScanner
         {
             RawLog("Application started");
             LoadDiscs();
+            InitScanner();
+            toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
             timerStoring.Enabled = AUTOMATICSTORING && (SERVERSTORING || !SCANNERMODE);
             new Thread(LoadServerLists) { IsBackground = true }.Start();
         }
@@ -48,6 +50,8 @@ namespace DiscScanner
             pictureBoxDisk.Image = null;
             listViewRecords.Items.Clear();
             labelSavingPath.Text = "";
+            labelDailyDrivingTime.Text = "";
+            labelMaxContinuouslyDriving.Text = "";
         }
 
         protected override void Dispose(bool disposing)
