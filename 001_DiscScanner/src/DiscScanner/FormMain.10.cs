@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Net;
@@ -564,11 +563,7 @@ namespace DiscScanner
                 return;
             }
             if (MessageBox.Show(string.Format(RES.GetString(RES.QUESTION_INSTALL_UPDATE), version, file), APPHEADER, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
-            try {
-                Process.Start(file.Replace('\\', Path.DirectorySeparatorChar));
-            } catch (Exception ex) {
-                RawLog("Installer not opened: " + ex.Message);
-            }
+            OpenWithSystem(Path.GetFullPath(file));
             QuestionFormClosing = false;
             Close();
         }
