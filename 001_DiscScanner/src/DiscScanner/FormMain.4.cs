@@ -16,6 +16,8 @@ namespace DiscScanner
             LoadDiscs();
             InitScanner();
             toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
+            timerStoring.Enabled = AUTOMATICSTORING && (SERVERSTORING || !SCANNERMODE);
+            new Thread(LoadServerLists) { IsBackground = true }.Start();
         }
 
         /// <summary>

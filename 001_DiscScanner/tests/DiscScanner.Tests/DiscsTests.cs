@@ -39,8 +39,7 @@ namespace DiscScanner.Tests
                 discdata.records.Clear();
                 discdata.records.Add(new Shaping2.Record { start = 360, end = 510, type = Shaping2.EventTypes.Driving });
             // closing the window saves the selected disc
-            TestApp.SetField(form, "QuestionFormClosing", false);
-            TestApp.Call(form, "FormMain_FormClosing", form, new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false));
+            TestApp.Close(form);
             }
             using (FormMain form = new FormMain()) {
                 TestApp.Call(form, "LoadDiscs");

@@ -76,8 +76,7 @@ namespace DiscScanner.Tests
                 Assert.Equal("", Control<Label>(form, "labelDistance1").Text);
                 TestApp.Call(form, "SelectDisc", Disc(form, 0));
                 Assert.Equal("ABC-123", Control<TextBox>(form, "textBoxVehicle2").Text);
-                TestApp.SetField(form, "QuestionFormClosing", false);
-                TestApp.Call(form, "FormMain_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
+                TestApp.Close(form);
             }
             using (FormMain form = new FormMain()) {
                 TestApp.Call(form, "LoadDiscs");

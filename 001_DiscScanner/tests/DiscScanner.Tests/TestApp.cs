@@ -48,6 +48,17 @@ namespace DiscScanner.Tests
             }
         }
 
+        /// <summary>
+        /// Runs the window's closing as the user's Exit does, without the question; the
+        /// processing request it sends goes to a closed port of this machine.
+        /// </summary>
+        public static void Close(FormMain form)
+        {
+            SetField(form, "QuestionFormClosing", false);
+            SetField(form, "URL_ProcessingDisks", "http://127.0.0.1:1/scanjob/");
+            Call(form, "FormMain_FormClosing", form, new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false));
+        }
+
         public static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
