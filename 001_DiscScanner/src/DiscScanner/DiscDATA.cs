@@ -69,7 +69,6 @@ namespace DiscScanner
         /// read. Null when the disc has no speed curve.
         /// </summary>
         public int[] speed = null;
-        public double PosX00 = -1, PosY00 = -1, PosX06 = -1, PosY06 = -1, PosX12 = -1, PosY12 = -1;
 
         public List<Shaping2.Record> records = new List<Shaping2.Record>();
         /// <summary>

@@ -22,7 +22,14 @@ namespace DiscScanner
         /// </summary>
         private Shaping2 NewShaping2()
         {
-            return new Shaping2(BRIGHTNESS, AUTOBRIGHTNESS, WHITEBACKGROUNDCOMPENSATION, BRIGHTNESSBACKGROUND, CREATEINFOIMAGES, PathAPPSCAN);
+            return new Shaping2(BRIGHTNESS, AUTOBRIGHTNESS, WHITEBACKGROUNDCOMPENSATION, BRIGHTNESSBACKGROUND, CREATEINFOIMAGES, PathAPPSCAN) {
+                FileScanPng_RAW = FileScanPng_RAW, FileScanPng_BW = FileScanPng_BW, FileScanPng_WORK = FileScanPng_WORK,
+                FileScanPng_DISK = FileScanPng_DISK, FileScanPng_COMPASS_RAW = FileScanPng_COMPASS_RAW, FileScanPng_COMPASS_WORK = FileScanPng_COMPASS_WORK,
+                FileScanPng_HOLE_RAW = FileScanPng_HOLE_RAW, FileScanPng_HOLE_WORK = FileScanPng_HOLE_WORK,
+                FileScanPng_WORKZONE_RAW = FileScanPng_WORKZONE_RAW, FileScanPng_WORKZONE_WORK = FileScanPng_WORKZONE_WORK,
+                FileScanPng_KMZONE_RAW = FileScanPng_KMZONE_RAW, FileScanPng_KMZONE_WORK = FileScanPng_KMZONE_WORK,
+                FileScanPng_SPEEDZONE_RAW = FileScanPng_SPEEDZONE_RAW, FileScanPng_SPEEDZONE_WORK = FileScanPng_SPEEDZONE_WORK
+            };
         }
 
         /// <summary>
@@ -50,11 +57,11 @@ namespace DiscScanner
             if (actDiscDATA == null || actDiscDATA.image == null) return;
             Cursor = Cursors.WaitCursor;
             try {
-                Shaping2.Disc disc = NewShaping2().ReadDisc(actDiscDATA.image, MarkPoint(actDiscDATA.PosX00, actDiscDATA.PosY00),
-                    MarkPoint(actDiscDATA.PosX06, actDiscDATA.PosY06), MarkPoint(actDiscDATA.PosX12, actDiscDATA.PosY12));
-                MoveMark(disc, ref actDiscDATA.PosX00, ref actDiscDATA.PosY00);
-                MoveMark(disc, ref actDiscDATA.PosX06, ref actDiscDATA.PosY06);
-                MoveMark(disc, ref actDiscDATA.PosX12, ref actDiscDATA.PosY12);
+                Shaping2.Disc disc = NewShaping2().ReadDisc(actDiscDATA.image, MarkPoint(PosX00, PosY00),
+                    MarkPoint(PosX06, PosY06), MarkPoint(PosX12, PosY12));
+                MoveMark(disc, ref PosX00, ref PosY00);
+                MoveMark(disc, ref PosX06, ref PosY06);
+                MoveMark(disc, ref PosX12, ref PosY12);
                 SetReading(actDiscDATA, disc);
                 actDiscDATA.image.Dispose();
                 actDiscDATA.image = disc.image;
@@ -110,8 +117,8 @@ namespace DiscScanner
         {
             PointF p;
             if (!PressedPoint(out p)) return;
-            actDiscDATA.PosX00 = p.X;
-            actDiscDATA.PosY00 = p.Y;
+            PosX00 = p.X;
+            PosY00 = p.Y;
             InterpretDiscAgain();
         }
 
@@ -119,8 +126,8 @@ namespace DiscScanner
         {
             PointF p;
             if (!PressedPoint(out p)) return;
-            actDiscDATA.PosX06 = p.X;
-            actDiscDATA.PosY06 = p.Y;
+            PosX06 = p.X;
+            PosY06 = p.Y;
             InterpretDiscAgain();
         }
 
@@ -128,8 +135,8 @@ namespace DiscScanner
         {
             PointF p;
             if (!PressedPoint(out p)) return;
-            actDiscDATA.PosX12 = p.X;
-            actDiscDATA.PosY12 = p.Y;
+            PosX12 = p.X;
+            PosY12 = p.Y;
             InterpretDiscAgain();
         }
 
@@ -139,7 +146,7 @@ namespace DiscScanner
         private void clearPointsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (actDiscDATA == null) return;
-            actDiscDATA.PosX00 = actDiscDATA.PosY00 = actDiscDATA.PosX06 = actDiscDATA.PosY06 = actDiscDATA.PosX12 = actDiscDATA.PosY12 = -1;
+            PosX00 = PosY00 = PosX06 = PosY06 = PosX12 = PosY12 = -1;
             InterpretDiscAgain();
         }
 
