@@ -48,10 +48,15 @@ namespace DiscScanner
         {
             panelData.Enabled = false;
             pictureBoxDisk.Image = null;
+            panelSpeed.Invalidate();
             listViewRecords.Items.Clear();
             labelSavingPath.Text = "";
             labelDailyDrivingTime.Text = "";
             labelMaxContinuouslyDriving.Text = "";
+            // The data fields show an empty disc while none is selected.
+            actDiscDATA = new DiscDATA();
+            ShowDiscDATA();
+            actDiscDATA = null;
         }
 
         protected override void Dispose(bool disposing)
