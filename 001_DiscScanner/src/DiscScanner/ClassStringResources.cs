@@ -39,6 +39,7 @@ namespace DiscScanner
         public readonly string QUESTION_DELETE_ALL = "QUESTION_DELETE_ALL";
         public readonly string INFO_INTERPRETING = "INFO_INTERPRETING";
         public readonly string WARNING_NO_DISC = "WARNING_NO_DISC";
+        public readonly string WARNING_NOT_ORIENTED = "WARNING_NOT_ORIENTED";
         public readonly string WARNING_TITLE_INTERPRETER = "WARNING_TITLE_INTERPRETER";
         public readonly string START_TIME = "START_TIME";
         public readonly string FINISH_TIME = "FINISH_TIME";

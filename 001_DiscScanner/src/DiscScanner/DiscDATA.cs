@@ -78,7 +78,7 @@ namespace DiscScanner
         public List<SpecialEvent> specialevents = new List<SpecialEvent>();
         /// <summary>
         /// Earlier states of the records, the latest on top, for "Undo last change". Kept while
-        /// the program runs.
+        /// the disc is selected.
         /// </summary>
         public Stack<List<Shaping2.Record>> undo = new Stack<List<Shaping2.Record>>();
 

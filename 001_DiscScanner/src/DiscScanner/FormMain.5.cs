@@ -220,10 +220,14 @@ namespace DiscScanner
             try {
                 Invoke(new SetStatusCallback(SetStatus), string.Format(RES.GetString(RES.INFO_INTERPRETING), source), idThread);
                 Bitmap page = param.bitmap ?? PicTools2.LoadBitmap(param.bmpfile);
-                List<DiscDATA> discs = InterpretPage(param, page);
+                int unoriented;
+                List<DiscDATA> discs = InterpretPage(param, page, out unoriented);
                 if (discs.Count == 0) {
                     result = false;
                     message = source + ": " + RES.GetString(RES.WARNING_NO_DISC);
+                } else if (unoriented > 0) {
+                    result = false;
+                    message = source + ": " + string.Format(RES.GetString(RES.WARNING_NOT_ORIENTED), unoriented);
                 }
                 foreach (DiscDATA discdata in discs) {
                     discdata.SaveToFile(true);
@@ -248,12 +252,15 @@ namespace DiscScanner
 
         /// <summary>
         /// Reads the discs off one input. Each disc found gets its own folder; a two-sided input
-        /// gives each its back side.
+        /// gives each its back side. unoriented counts the discs whose 24:00 mark was not found:
+        /// they are read as if upright.
         /// </summary>
-        private List<DiscDATA> InterpretPage(ParamsINTERPRETER param, Bitmap page)
+        private List<DiscDATA> InterpretPage(ParamsINTERPRETER param, Bitmap page, out int unoriented)
         {
             List<DiscDATA> discs = new List<DiscDATA>();
+            unoriented = 0;
             foreach (Shaping2.Disc disc in NewShaping2().FindDiscs(page, param.resize, param.duplex)) {
+                if (!disc.oriented) unoriented++;
                 DiscDATA discdata = new DiscDATA();
                 discdata.SavingPath = NewDiscFolder();
                 discdata.Scanned = param.scanned;

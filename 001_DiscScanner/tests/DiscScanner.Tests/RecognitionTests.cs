@@ -68,6 +68,8 @@ namespace DiscScanner.Tests
             string appdata;
             using (FormMain form = TestApp.NewForm(out appdata)) {
                 Load(form, appdata, 1600, 1600, page => DiscDrawing.Draw(page, 800, 800, 40, DiscDrawing.Day, DiscDrawing.DayKm, false));
+                ListBox warnings = TestApp.Field<ListBox>(TestApp.Field<FormWarning>(form, "formwarning_interpreter"), "listBoxWarnings");
+                Assert.Contains("No 24:00 mark was found on 1 disc", (string)Assert.Single(warnings.Items));
                 TestApp.Call(form, "SelectDisc", TestApp.Field<ArrayList>(form, "listDiscINFO")[0]);
                 DiscDATA disc = TestApp.Field<DiscDATA>(form, "actDiscDATA");
                 PictureBox box = TestApp.Field<PictureBox>(form, "pictureBoxDisk");
