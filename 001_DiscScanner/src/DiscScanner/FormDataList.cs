@@ -45,7 +45,7 @@ namespace DiscScanner
             CancelButton = buttonCancel;
         }
 
-        private Button NewButton(string text, int x, int y, DialogResult result)
+        private static Button NewButton(string text, int x, int y, DialogResult result)
         {
             Button button = new Button();
             button.Text = text;
@@ -91,14 +91,8 @@ namespace DiscScanner
                 form.StartPosition = FormStartPosition.CenterParent;
                 TextBox textbox = new TextBox();
                 textbox.SetBounds(12, 12, 296, 20);
-                Button buttonOk = new Button();
-                buttonOk.Text = RES.GetString(RES.BUTTON_OK);
-                buttonOk.SetBounds(152, 42, 75, 23);
-                buttonOk.DialogResult = DialogResult.OK;
-                Button buttonCancel = new Button();
-                buttonCancel.Text = RES.GetString(RES.BUTTON_CANCEL);
-                buttonCancel.SetBounds(233, 42, 75, 23);
-                buttonCancel.DialogResult = DialogResult.Cancel;
+                Button buttonOk = NewButton(RES.GetString(RES.BUTTON_OK), 152, 42, DialogResult.OK);
+                Button buttonCancel = NewButton(RES.GetString(RES.BUTTON_CANCEL), 233, 42, DialogResult.Cancel);
                 form.Controls.AddRange(new Control[] { textbox, buttonOk, buttonCancel });
                 form.AcceptButton = buttonOk;
                 form.CancelButton = buttonCancel;
