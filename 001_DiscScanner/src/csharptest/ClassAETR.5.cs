@@ -50,7 +50,7 @@ namespace csharptest
         /// <summary>
         /// One value per kind of fine ClassFINE computes.
         /// </summary>
-        public enum type_of_Fine { Fine_dailyrest_normal, Fine_dailyrest_reduced, Fine_weeklyrest_normal, Fine_weeklyrest_reduced, Fine_weeklyrest_start_over_144, Fine_bus_weeklyrest, Fine_bus_weeklyrest_start_over_288, Fine_break, Fine_daily_driving }
+        public enum type_of_Fine { Fine_dailyrest_normal, Fine_dailyrest_reduced, Fine_weeklyrest_normal, Fine_weeklyrest_reduced, Fine_weeklyrest_start_over_144, Fine_bus_weeklyrest, Fine_bus_weeklyrest_start_over_288, Fine_break }
 
         /// <summary>
         /// Version of the fine rules in force at a date (set_type_of_Fine_modification), one per
@@ -78,7 +78,7 @@ namespace csharptest
             public int continuously_driving;
             // Break time gathered in the current break; on a rest point the length of the rest.
             public int availability_time;
-            public int fine_weeklyrest_reduced, fine_weeklyrest_normal, fine_bus_weeklyrest, fine_weeklyrest_start_over_144, fine_bus_weeklyrest_start_over_288, fine_break3h, fine_break, fine_dailyrest, fine_daily_driving;
+            public int fine_weeklyrest_reduced, fine_weeklyrest_normal, fine_bus_weeklyrest, fine_weeklyrest_start_over_144, fine_bus_weeklyrest_start_over_288, fine_break3h, fine_break;
             // What is left of the 144 h (bus: 288 h) allowed before a weekly rest; negative = exceeded.
             public int last_d_heti_pihenoido, last_d_heti_pihenoido_busz;
             public int DtOfStrangeCountry;

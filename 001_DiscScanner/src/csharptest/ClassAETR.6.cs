@@ -39,8 +39,6 @@ namespace csharptest
             AddEvent(time, type_of_events.three, type_of_event_code.close);
             if (events.continuously_driving > continuously_driving_max)
                 events.fine_break = FINE.calc_fine_break(events.continuously_driving - continuously_driving_max, set_type_of_Fine_modification(events.date));
-            if (!prohibitedcountdaydrivingtime)
-                events.fine_daily_driving = daily_driving_fine();
             calc_fine_weeklyrest_start_over_144();
             FitBusFine();
             calc_fine_weeklyrest();
@@ -260,7 +258,7 @@ namespace csharptest
         private void ClearFines()
         {
             events.fine_weeklyrest_reduced = events.fine_weeklyrest_normal = events.fine_bus_weeklyrest = events.fine_weeklyrest_start_over_144 = 0;
-            events.fine_bus_weeklyrest_start_over_288 = events.fine_break3h = events.fine_break = events.fine_dailyrest = events.fine_daily_driving = 0;
+            events.fine_bus_weeklyrest_start_over_288 = events.fine_break3h = events.fine_break = 0;
         }
 
         /// <summary>
@@ -399,12 +397,11 @@ namespace csharptest
 
         /// <summary>
         /// Closes the working day on the rest of dt seconds that runs from events.start_main to
-        /// events.date: writes it into closed_day, with its fines, and runs the weekly-rest checks
-        /// after a weekly rest. restpoint adds a rest marker point after it.
+        /// events.date: writes it into closed_day, and runs the weekly-rest checks and fines after
+        /// a weekly rest. restpoint adds a rest marker point after it.
         /// </summary>
         private void rest_events(int dt, bool forced, bool restpoint)
         {
-            type_of_Fine_modification mod = set_type_of_Fine_modification(events.date);
             int week = myshared.MyAetrDate.WeekToBase(events.start_main, LocalTimeZone);
             int week_stop = myshared.MyAetrDate.WeekToBase(events.date, LocalTimeZone);
             bool weekly = dt >= 24 * 3600 && !forced;
@@ -417,8 +414,6 @@ namespace csharptest
             else
                 events.oneday_rest = dt;
             events.availability_time = dt;
-            if (!prohibitedcountdaydrivingtime)
-                events.fine_daily_driving = daily_driving_fine();
 
             if (weekly)
             {
@@ -456,9 +451,6 @@ namespace csharptest
                 c.type_of_res_of_day = forced ? type_of_rest.forced_closed_day : events.staff ? type_of_rest.staff_daily_rest :
                     divided ? type_of_rest.divided_daily_rest : reduced ? type_of_rest.reduced_daily_rest : type_of_rest.normal_daily_rest;
                 c.base_of_compensation = daily_rest_t;
-                events.fine_dailyrest = events.staff || divided || reduced
-                    ? FINE.calc_fine_dailyrest_reduced(dt, events.NoEventsLine, StartStopList, mod)
-                    : FINE.calc_fine_dailyrest_normal(dt, events.NoEventsLine, StartStopList, mod);
             }
 
             int first_week = Math.Min(dt, (int)myshared.MyAetrDate.EndOfWeekDate(week, LocalTimeZone).Subtract(events.start_main).TotalSeconds);
@@ -516,26 +508,6 @@ namespace csharptest
                 events.event_code = type_of_event_code.rest;
                 events.start_event = events.start_main = events.date;
             }
-        }
-
-        /// <summary>
-        /// Art. 6(1): grade of the daily driving over 9 h, or over 10 h on the first two such days
-        /// of the week.
-        /// </summary>
-        private int daily_driving_fine()
-        {
-            int limit = 9 * 3600;
-            if (events.DailyDrivingTime > limit)
-            {
-                int week = myshared.MyAetrDate.WeekToBase(events.start_working, LocalTimeZone), extended = 0;
-                for (int i = closed_day.actual_line - 1; i > 1 && closed_day.closed[i].no_week_start == week; i--)
-                    if (closed_day.closed[i].join_events >= 0 && closed_day.closed[i].join_events < StartStopList.Count
-                        && ((start_stop_points)StartStopList[closed_day.closed[i].join_events]).DailyDrivingTime > limit)
-                        extended++;
-                if (extended < 2)
-                    limit = 10 * 3600;
-            }
-            return FINE.calc_fine_daily_driving(events.DailyDrivingTime - limit, set_type_of_Fine_modification(events.date));
         }
 
         private type_of_Fine_modification set_type_of_Fine_modification(DateTime date)

@@ -24,7 +24,6 @@ namespace csharptest
             { 69 * 3600, 3 * 3600, 9 * 3600 },          // Fine_bus_weeklyrest: 45 h + 24 h after 12 days
             { 0, 3 * 3600, 12 * 3600 },                 // Fine_bus_weeklyrest_start_over_288
             { 0, 1800, 5400 },                          // Fine_break: continuous driving over 4.5 h
-            { 0, 3600, 2 * 3600 },                      // Fine_daily_driving: over 9 h (10 h)
         };
         private const int MaxFine = 3;
 
@@ -91,11 +90,6 @@ namespace csharptest
         public int calc_fine_break(int excess, ClassAETR.type_of_Fine_modification mod)
         {
             return calc(ClassAETR.type_of_Fine.Fine_break, excess);
-        }
-
-        public int calc_fine_daily_driving(int excess, ClassAETR.type_of_Fine_modification mod)
-        {
-            return calc(ClassAETR.type_of_Fine.Fine_daily_driving, excess);
         }
     }
 }
