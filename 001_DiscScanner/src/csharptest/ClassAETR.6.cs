@@ -14,7 +14,6 @@ namespace csharptest
         {
             events = new start_stop_points();
             StartStopList.Add(events);
-            closed_day.actual_line = 2;
         }
 
         /// <summary>
