@@ -302,7 +302,7 @@ namespace DiscScanner
         {
             if (actDiscDATA == null || e.Button != MouseButtons.Left) return;
             if (formimage == null || formimage.IsDisposed) formimage = new FormImage();
-            formimage.SetImage(PaintRecords(actDiscDATA, SelectedRecordIndex()));
+            formimage.SetImage(new Bitmap(bitmapRecords));
             formimage.Show(this);
             formimage.Activate();
         }
@@ -788,7 +788,7 @@ namespace DiscScanner
             bitmapRecords = actDiscDATA == null ? null : PaintRecords(actDiscDATA, SelectedRecordIndex());
             pictureBoxDisk.Image = bitmapRecords;
             if (old != null) old.Dispose();
-            if (formimage != null && !formimage.IsDisposed && formimage.Visible && actDiscDATA != null) formimage.SetImage(PaintRecords(actDiscDATA, SelectedRecordIndex()));
+            if (formimage != null && !formimage.IsDisposed && formimage.Visible && bitmapRecords != null) formimage.SetImage(new Bitmap(bitmapRecords));
         }
 
         private static RectangleF Circle(float cx, float cy, float radius)
