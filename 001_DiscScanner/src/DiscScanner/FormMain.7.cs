@@ -22,11 +22,7 @@ namespace DiscScanner
                     item.Tag = r;
                     listViewRecords.Items.Add(item);
                 }
-                int index = actDiscDATA.records.FindIndex(r => r.start <= selectMinute && selectMinute < r.end);
-                if (index >= 0) {
-                    listViewRecords.Items[index].Selected = true;
-                    listViewRecords.Items[index].EnsureVisible();
-                }
+                SelectRecordAt(selectMinute);
             }
             listViewRecords.EndUpdate();
             selectMinute = -1;
