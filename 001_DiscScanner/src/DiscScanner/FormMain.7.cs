@@ -22,11 +22,7 @@ namespace DiscScanner
                     item.Tag = r;
                     listViewRecords.Items.Add(item);
                 }
-                int index = actDiscDATA.records.FindIndex(r => r.start <= selectMinute && selectMinute < r.end);
-                if (index >= 0) {
-                    listViewRecords.Items[index].Selected = true;
-                    listViewRecords.Items[index].EnsureVisible();
-                }
+                SelectRecordAt(selectMinute);
             }
             listViewRecords.EndUpdate();
             selectMinute = -1;
@@ -302,7 +298,7 @@ namespace DiscScanner
         {
             if (actDiscDATA == null || e.Button != MouseButtons.Left) return;
             if (formimage == null || formimage.IsDisposed) formimage = new FormImage();
-            formimage.SetImage(PaintRecords(actDiscDATA, SelectedRecordIndex()));
+            formimage.SetImage(new Bitmap(bitmapRecords));
             formimage.Show(this);
             formimage.Activate();
         }
@@ -788,7 +784,7 @@ namespace DiscScanner
             bitmapRecords = actDiscDATA == null ? null : PaintRecords(actDiscDATA, SelectedRecordIndex());
             pictureBoxDisk.Image = bitmapRecords;
             if (old != null) old.Dispose();
-            if (formimage != null && !formimage.IsDisposed && formimage.Visible && actDiscDATA != null) formimage.SetImage(PaintRecords(actDiscDATA, SelectedRecordIndex()));
+            if (formimage != null && !formimage.IsDisposed && formimage.Visible && bitmapRecords != null) formimage.SetImage(new Bitmap(bitmapRecords));
         }
 
         private static RectangleF Circle(float cx, float cy, float radius)
