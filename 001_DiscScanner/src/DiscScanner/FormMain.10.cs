@@ -168,7 +168,7 @@ namespace DiscScanner
                 "drivername", discdata.drivername, "crew", discdata.crew ? StrModeCREW : StrModeALONE, "startdate", date(discdata.startdate),
                 "starttime", (discdata.starttime / 60).ToString("00") + ":" + (discdata.starttime % 60).ToString("00"), "finishdate", date(discdata.finishdate));
             foreach (string name in new string[] { "vehicle", "trailer", "startodometer", "finishodometer", "startlocation", "finishlocation", "startcountry", "finishcountry" }) {
-                for (int i = 1; i <= 3; i++) fields.Add(new KeyValuePair<string, string>(name + i, (string)typeof(DiscDATA).GetField(name + i).GetValue(discdata)));
+                for (int i = 1; i <= 3; i++) fields.Add(new KeyValuePair<string, string>(name + i, TabValue(discdata, name, i)));
             }
             fields.AddRange(Fields("remarks", discdata.remarks, "emptydisc", discdata.emptydisc ? "1" : "0", "calcdistance", discdata.calcdistance.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             foreach (Shaping2.Record r in discdata.records) {
