@@ -514,7 +514,7 @@ namespace DiscScanner
         {
             string name = textBoxDriverName.Text.Trim();
             if (ENABLESTRICTCHECKING || name == "") return;
-            ShowServerResult(SendNewName(URL_AddDriver, name, DATA.Drivers), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
+            ShowServerResult(SendNewName(URL_AddDriver, StoredDriverName(name), DATA.Drivers), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
         }
 
         private void buttonAddVehicle_Click(object sender, EventArgs e)
