@@ -513,14 +513,14 @@ namespace DiscScanner
         private void buttonAddDriver_Click(object sender, EventArgs e)
         {
             string name = textBoxDriverName.Text.Trim();
-            if (ENABLESTRICTCHECKING || name == "") return;
+            if (name == "") return;
             ShowServerResult(SendNewName(URL_AddDriver, StoredDriverName(name), DATA.Drivers), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
         }
 
         private void buttonAddVehicle_Click(object sender, EventArgs e)
         {
             string name = (sender == buttonAddVehicle2 ? textBoxVehicle2 : sender == buttonAddVehicle3 ? textBoxVehicle3 : textBoxVehicle1).Text.Trim();
-            if (ENABLESTRICTCHECKING || name == "") return;
+            if (name == "") return;
             ShowServerResult(SendNewName(URL_AddVehicle, name, DATA.Vehicles), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
         }
 
