@@ -209,7 +209,6 @@ namespace DiscScanner
                     SetCultureForThread(thread, CULTURENAME);
                     thread.Start(new DiskUploadParams(thread, discinfo, mem, NewBoundary(), "\r\n"));
                 } catch (Exception ex) {
-                    discinfo.uploading = true;
                     discinfo.uploadinfo = 2;
                     discinfo.exceptioninfo = ex.Message;
                     SetUploadProgress(discinfo, -1);
