@@ -27,7 +27,7 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// Raw discs are being fetched; Get raw discs waits until that ends.
+        /// Raw discs are being fetched; Get raw discs does nothing until that ends.
         /// </summary>
         private bool RawDownloading = false;
 
