@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Net;
 using System.Windows.Forms;
 using myshared;
 using TwainLib;
@@ -274,9 +273,7 @@ namespace DiscScanner
         {
             string file = ScanPath(PathAPPSCAN) + "duplex_testpage.bmp";
             try {
-                using (WebClient client = new WebClient()) {
-                    client.DownloadFile(ServerHttp + "duplex_testpage.bmp", file);
-                }
+                File.WriteAllBytes(file, ServerRequest(ServerHttp + "duplex_testpage.bmp", null, null, null));
             } catch (Exception ex) {
                 RawLog("Test page download: " + ex.Message);
                 ShowScannerWarning(RES.GetString(RES.WARNING_TESTPAGE_DOWNLOAD));
