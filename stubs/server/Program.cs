@@ -168,8 +168,8 @@ namespace DiscServer
             } else if (!post && path == "program-version/scanner") {
                 text = ReadFile(Path.Combine(folder, "installer", "version.txt"), "No version is published.").Trim();
             } else if (!post && (path == "installer/SetupDiscScanner.zip" || path == "duplex_testpage.bmp")) {
-                string file = Path.Combine(folder, path == "duplex_testpage.bmp" ? "" : "installer", Path.GetFileName(path));
-                ReadFile(file, "No such file is published.");
+                string file = Path.Combine(folder, path);
+                if (!File.Exists(file)) throw new Refusal(404, "No such file is published.");
                 return File.ReadAllBytes(file);
             } else if (id.IndexOfAny(new[] { '/', '\\' }) >= 0 || id.Contains("..")) {
                 throw new Refusal(400, "Not a valid id: " + id);
