@@ -85,8 +85,6 @@ long GetPrivateProfileString(const char *section, const char *key, const char *d
     free(buf);
     return r;
 }
-long GetPrivateProfileStringA(const char *s, const char *k, const char *d, char *r, uint32_t n, const char *f)
-{ return GetPrivateProfileString(s, k, d, r, n, f); }
 
 long WritePrivateProfileString(const char *section, const char *key, const char *value, const char *file)
 {
@@ -129,8 +127,6 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
     fclose(f); free(buf);
     return 1;
 }
-long WritePrivateProfileStringA(const char *s, const char *k, const char *v, const char *f)
-{ return WritePrivateProfileString(s, k, v, f); }
 
 /* ---------- Global memory: a handle is the block's address, always below 2 GiB ----------
    The program turns locked addresses into 32-bit integers, so blocks are mapped with MAP_32BIT.
@@ -170,4 +166,3 @@ void *GlobalFree(void *h)                             /* NULL = success */
     munmap(b->p, b->n); free(b);
     return NULL;
 }
-size_t GlobalSize(void *h) { (void)h; return 0; }
