@@ -37,6 +37,15 @@ static void trim(char **b, char **e) /* [*b, *e) */
     while (*e > *b && isspace((unsigned char)(*e)[-1])) (*e)--;
 }
 
+/* 1 when the trimmed line [b, e), which starts with '[', is the header of section. */
+static int is_section(char *b, char *e, const char *section)
+{
+    char *sb = b + 1, *se = memchr(b, ']', e - b);
+    if (!se) return 0;
+    trim(&sb, &se);
+    return (size_t)(se - sb) == strlen(section) && strncasecmp(sb, section, se - sb) == 0;
+}
+
 /* Finds key in section; returns pointer to value start and its length, or NULL.
    Also reports where the section ends (for insertion). */
 static const char *find_key(const char *buf, const char *section, const char *key,
@@ -48,10 +57,8 @@ static const char *find_key(const char *buf, const char *section, const char *ke
         const char *nl = strchr(p, '\n'); const char *le = nl ? nl : p + strlen(p);
         char *b = (char *)p, *e = (char *)le; trim(&b, &e);
         if (b < e && *b == '[') {
-            if (in) { *sect_end = p; in = 0; }
-            const char *rb = memchr(b, ']', e - b);
-            if (rb) { char *sb = b + 1, *se = (char *)rb; trim(&sb, &se);
-                if ((size_t)(se - sb) == strlen(section) && strncasecmp(sb, section, se - sb) == 0) { in = 1; *sect_found = 1; } }
+            if (in) *sect_end = p;
+            if ((in = is_section(b, e, section))) *sect_found = 1;
         } else if (in && b < e && *b != ';') {
             const char *eq = memchr(b, '=', e - b);
             if (eq) { char *kb = b, *ke = (char *)eq; trim(&kb, &ke);
@@ -113,11 +120,7 @@ long WritePrivateProfileString(const char *section, const char *key, const char 
         while (*p) {
             const char *nl = strchr(p, '\n'); const char *le = nl ? nl + 1 : p + strlen(p);
             char *b = (char *)p, *e = (char *)le; trim(&b, &e);
-            if (b < e && *b == '[') {
-                char *sb = b + 1, *se = memchr(b, ']', e - b);
-                if (se) trim(&sb, &se);
-                in = se && (size_t)(se - sb) == strlen(section) && strncasecmp(sb, section, se - sb) == 0;
-            }
+            if (b < e && *b == '[') in = is_section(b, e, section);
             if (!in) fwrite(p, 1, le - p, f);
             p = le;
         }
