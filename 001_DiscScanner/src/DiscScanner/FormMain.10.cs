@@ -27,7 +27,7 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// Raw discs are being fetched; Get raw discs waits until that ends.
+        /// Raw discs are being fetched; Get raw discs does nothing until that ends.
         /// </summary>
         private bool RawDownloading = false;
 
@@ -168,7 +168,7 @@ namespace DiscScanner
                 "drivername", discdata.drivername, "crew", discdata.crew ? StrModeCREW : StrModeALONE, "startdate", date(discdata.startdate),
                 "starttime", (discdata.starttime / 60).ToString("00") + ":" + (discdata.starttime % 60).ToString("00"), "finishdate", date(discdata.finishdate));
             foreach (string name in new string[] { "vehicle", "trailer", "startodometer", "finishodometer", "startlocation", "finishlocation", "startcountry", "finishcountry" }) {
-                for (int i = 1; i <= 3; i++) fields.Add(new KeyValuePair<string, string>(name + i, (string)typeof(DiscDATA).GetField(name + i).GetValue(discdata)));
+                for (int i = 1; i <= 3; i++) fields.Add(new KeyValuePair<string, string>(name + i, TabValue(discdata, name, i)));
             }
             fields.AddRange(Fields("remarks", discdata.remarks, "emptydisc", discdata.emptydisc ? "1" : "0", "calcdistance", discdata.calcdistance.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             foreach (Shaping2.Record r in discdata.records) {
@@ -209,7 +209,6 @@ namespace DiscScanner
                     SetCultureForThread(thread, CULTURENAME);
                     thread.Start(new DiskUploadParams(thread, discinfo, mem, NewBoundary(), "\r\n"));
                 } catch (Exception ex) {
-                    discinfo.uploading = true;
                     discinfo.uploadinfo = 2;
                     discinfo.exceptioninfo = ex.Message;
                     SetUploadProgress(discinfo, -1);
@@ -513,14 +512,14 @@ namespace DiscScanner
         private void buttonAddDriver_Click(object sender, EventArgs e)
         {
             string name = textBoxDriverName.Text.Trim();
-            if (ENABLESTRICTCHECKING || name == "") return;
-            ShowServerResult(SendNewName(URL_AddDriver, name, DATA.Drivers), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
+            if (name == "") return;
+            ShowServerResult(SendNewName(URL_AddDriver, StoredDriverName(name), DATA.Drivers), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
         }
 
         private void buttonAddVehicle_Click(object sender, EventArgs e)
         {
             string name = (sender == buttonAddVehicle2 ? textBoxVehicle2 : sender == buttonAddVehicle3 ? textBoxVehicle3 : textBoxVehicle1).Text.Trim();
-            if (ENABLESTRICTCHECKING || name == "") return;
+            if (name == "") return;
             ShowServerResult(SendNewName(URL_AddVehicle, name, DATA.Vehicles), string.Format(RES.GetString(RES.INFO_NAME_ADDED), name));
         }
 
