@@ -235,7 +235,8 @@ namespace DiscScanner
                     discdata.image.Dispose();
                     Invoke(new SetControlParent(SetParent), discinfo);
                 }
-                if (page != param.bitmap) page.Dispose();
+                // A page given as a bitmap (a raw disc) is handed over to this run, as a file's is.
+                page.Dispose();
             } catch (Exception ex) {
                 result = false;
                 message = source + ": " + ex.Message;
