@@ -37,11 +37,9 @@ namespace DiscScanner
                 string path = PathAPPDISCS + Path.GetFileName(folder.TrimEnd('/', '\\')) + "\\";
                 if (!File.Exists(path + DiscDATA.FileDATA)) continue;
                 try {
-                    DiscDATA discdata = DiscDATA.LoadFromFile(path, true);
-                    if (discdata.postponed && !SHOWPOSTPONED) {
-                        discdata.image.Dispose();
-                        continue;
-                    }
+                    DiscDATA discdata = DiscDATA.LoadFromFile(path, false);
+                    if (discdata.postponed && !SHOWPOSTPONED) continue;
+                    discdata.LoadImage();
                     SetParent(NewDiscINFO(discdata));
                     discdata.image.Dispose();
                 } catch (Exception ex) {
