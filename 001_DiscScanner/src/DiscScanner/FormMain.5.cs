@@ -26,11 +26,7 @@ namespace DiscScanner
         /// </summary>
         private void LoadDiscs()
         {
-            foreach (DiscINFO discinfo in listDiscINFO.ToArray()) discinfo.Dispose();
-            listDiscINFO.Clear();
-            actDiscINFO = null;
-            actDiscDATA = null;
-            DisablePANELS();
+            foreach (DiscINFO discinfo in listDiscINFO.ToArray()) RemoveDiscINFO(discinfo);
             string[] folders = Directory.GetDirectories(PathAPPDISCS);
             Array.Sort(folders, StringComparer.Ordinal);
             foreach (string folder in folders) {
@@ -104,6 +100,21 @@ namespace DiscScanner
         private string NewDiscFolder()
         {
             return PathAPPDISCS + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref DiscFolderCounter).ToString("D4") + "\\";
+        }
+
+        /// <summary>
+        /// The disc's row leaves the list; when it is the current disc, no disc is current after.
+        /// </summary>
+        private void RemoveDiscINFO(DiscINFO discinfo)
+        {
+            if (discinfo == actDiscINFO) {
+                if (actDiscDATA != null && actDiscDATA.image != null) actDiscDATA.image.Dispose();
+                actDiscINFO = null;
+                actDiscDATA = null;
+                DisablePANELS();
+            }
+            listDiscINFO.Remove(discinfo);
+            discinfo.Dispose();
         }
 
         private DiscINFO FindDiscINFO(object control)
@@ -316,14 +327,7 @@ namespace DiscScanner
         /// </summary>
         private void DeleteDisk(DiscINFO discinfo)
         {
-            if (discinfo == actDiscINFO) {
-                if (actDiscDATA != null && actDiscDATA.image != null) actDiscDATA.image.Dispose();
-                actDiscINFO = null;
-                actDiscDATA = null;
-                DisablePANELS();
-            }
-            listDiscINFO.Remove(discinfo);
-            discinfo.Dispose();
+            RemoveDiscINFO(discinfo);
             try {
                 if (Directory.Exists(discinfo.SavingPath)) Directory.Delete(discinfo.SavingPath, true);
             } catch (IOException ex) {
@@ -388,14 +392,7 @@ namespace DiscScanner
             discdata.SaveToFile(false);
             discinfo.SetPostponed(postponed);
             if (postponed && !SHOWPOSTPONED) {
-                if (discinfo == actDiscINFO) {
-                    if (actDiscDATA.image != null) actDiscDATA.image.Dispose();
-                    actDiscINFO = null;
-                    actDiscDATA = null;
-                    DisablePANELS();
-                }
-                listDiscINFO.Remove(discinfo);
-                discinfo.Dispose();
+                RemoveDiscINFO(discinfo);
                 RepaintDisks();
             }
         }
