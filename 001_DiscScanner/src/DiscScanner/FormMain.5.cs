@@ -439,11 +439,8 @@ namespace DiscScanner
             copy.ImageId = "";
             copy.SaveToFile(true);
             if (File.Exists(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE)) File.Copy(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE, copy.SavingPath + DiscDATA.FileBACKSIDE);
-            DiscINFO copyinfo = NewDiscINFO(copy);
+            listDiscINFO.Insert(listDiscINFO.IndexOf(discinfo) + 1, NewDiscINFO(copy));
             copy.image.Dispose();
-            SetParent(copyinfo);
-            listDiscINFO.Remove(copyinfo);
-            listDiscINFO.Insert(listDiscINFO.IndexOf(discinfo) + 1, copyinfo);
             RepaintDisks();
         }
 
