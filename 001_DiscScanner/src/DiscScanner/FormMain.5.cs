@@ -182,7 +182,6 @@ namespace DiscScanner
             actDiscDATA = discdata;
             // The orientation marks belong to the disc they were set on.
             PosX00 = PosY00 = PosX06 = PosY06 = PosX12 = PosY12 = -1;
-            pictureBoxDisk.Image = discdata.image;
             labelSavingPath.Text = discdata.SavingPath;
             ShowDiscDATA();
             ShowRecords();
