@@ -113,31 +113,31 @@ namespace DiscScanner
             return true;
         }
 
-        private void ToolStripMenuItemMark24_Click(object sender, EventArgs e)
+        /// <summary>
+        /// A mark is set where the disc menu was opened, and the disc is read again by it.
+        /// </summary>
+        private void SetMark(ref double x, ref double y)
         {
             PointF p;
             if (!PressedPoint(out p)) return;
-            PosX00 = p.X;
-            PosY00 = p.Y;
+            x = p.X;
+            y = p.Y;
             InterpretDiscAgain();
+        }
+
+        private void ToolStripMenuItemMark24_Click(object sender, EventArgs e)
+        {
+            SetMark(ref PosX00, ref PosY00);
         }
 
         private void ToolStripMenuItemMark06_Click(object sender, EventArgs e)
         {
-            PointF p;
-            if (!PressedPoint(out p)) return;
-            PosX06 = p.X;
-            PosY06 = p.Y;
-            InterpretDiscAgain();
+            SetMark(ref PosX06, ref PosY06);
         }
 
         private void ToolStripMenuItemMark12_Click_1(object sender, EventArgs e)
         {
-            PointF p;
-            if (!PressedPoint(out p)) return;
-            PosX12 = p.X;
-            PosY12 = p.Y;
-            InterpretDiscAgain();
+            SetMark(ref PosX12, ref PosY12);
         }
 
         /// <summary>
