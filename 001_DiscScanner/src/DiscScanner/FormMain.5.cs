@@ -55,7 +55,7 @@ namespace DiscScanner
                 g.Clear(Color.White);
                 if (discdata.image != null) g.DrawImage(discdata.image, 0, 0, 106, 106);
             }
-            DiscINFO discinfo = new DiscINFO(discdata.SavingPath, discdata.ImageId, discdata.Scanned, thumbnail, OnMouseDownPicture, OnMouseDoubleClickPicture, contextMenuStripDisk, OnMouseDownLabel);
+            DiscINFO discinfo = new DiscINFO(discdata.SavingPath, discdata.ImageId, discdata.Scanned, thumbnail, OnMouseDownPicture, null, contextMenuStripDisk, OnMouseDownLabel);
             thumbnail.Dispose();
             ShowDiscInfo(discinfo, discdata);
             return discinfo;
@@ -130,12 +130,6 @@ namespace DiscScanner
         #region --- Selection ---
 
         private void OnMouseDownPicture(object sender, MouseEventArgs e)
-        {
-            DiscINFO discinfo = FindDiscINFO(sender);
-            if (discinfo != null && discinfo != actDiscINFO) SelectDisc(discinfo);
-        }
-
-        private void OnMouseDoubleClickPicture(object sender, MouseEventArgs e)
         {
             DiscINFO discinfo = FindDiscINFO(sender);
             if (discinfo != null && discinfo != actDiscINFO) SelectDisc(discinfo);
