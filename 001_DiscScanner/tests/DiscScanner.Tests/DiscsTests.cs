@@ -10,11 +10,6 @@ namespace DiscScanner.Tests
 {
     public class DiscsTests
     {
-        static string WritePicture(string folder, string name)
-        {
-            return DiscDrawing.DiscFile(folder, name);
-        }
-
         static ArrayList Discs(FormMain form)
         {
             return TestApp.Field<ArrayList>(form, "listDiscINFO");
@@ -25,7 +20,7 @@ namespace DiscScanner.Tests
         {
             string appdata;
             using (FormMain form = TestApp.NewForm(out appdata)) {
-                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("2026.12.14 10:00:00", WritePicture(appdata, "a.png"), false, true));
+                TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("2026.12.14 10:00:00", DiscDrawing.DiscFile(appdata, "a.png"), false, true));
                 DiscINFO discinfo = (DiscINFO)Assert.Single(Discs(form));
                 Assert.True(File.Exists(discinfo.SavingPath + DiscDATA.FileDATA));
                 Assert.True(File.Exists(discinfo.SavingPath + DiscDATA.FileIMAGE));
@@ -69,7 +64,7 @@ namespace DiscScanner.Tests
         {
             string appdata;
             using (FormMain form = TestApp.NewForm(out appdata)) {
-                string file = WritePicture(appdata, "a.png");
+                string file = DiscDrawing.DiscFile(appdata, "a.png");
                 TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true));
                 TestApp.Interpret(form, new FormMain.ParamsINTERPRETER("", file, false, true));
                 Assert.Equal(2, Discs(form).Count);
