@@ -26,22 +26,16 @@ namespace DiscScanner
         /// </summary>
         private void LoadDiscs()
         {
-            foreach (DiscINFO discinfo in listDiscINFO.ToArray()) discinfo.Dispose();
-            listDiscINFO.Clear();
-            actDiscINFO = null;
-            actDiscDATA = null;
-            DisablePANELS();
+            foreach (DiscINFO discinfo in listDiscINFO.ToArray()) RemoveDiscINFO(discinfo);
             string[] folders = Directory.GetDirectories(PathAPPDISCS);
             Array.Sort(folders, StringComparer.Ordinal);
             foreach (string folder in folders) {
                 string path = PathAPPDISCS + Path.GetFileName(folder.TrimEnd('/', '\\')) + "\\";
                 if (!File.Exists(path + DiscDATA.FileDATA)) continue;
                 try {
-                    DiscDATA discdata = DiscDATA.LoadFromFile(path, true);
-                    if (discdata.postponed && !SHOWPOSTPONED) {
-                        discdata.image.Dispose();
-                        continue;
-                    }
+                    DiscDATA discdata = DiscDATA.LoadFromFile(path, false);
+                    if (discdata.postponed && !SHOWPOSTPONED) continue;
+                    discdata.LoadImage();
                     SetParent(NewDiscINFO(discdata));
                     discdata.image.Dispose();
                 } catch (Exception ex) {
@@ -61,7 +55,7 @@ namespace DiscScanner
                 g.Clear(Color.White);
                 if (discdata.image != null) g.DrawImage(discdata.image, 0, 0, 106, 106);
             }
-            DiscINFO discinfo = new DiscINFO(discdata.SavingPath, discdata.ImageId, discdata.Scanned, thumbnail, OnMouseDownPicture, OnMouseDoubleClickPicture, contextMenuStripDisk, OnMouseDownLabel);
+            DiscINFO discinfo = new DiscINFO(discdata.SavingPath, discdata.ImageId, discdata.Scanned, thumbnail, OnMouseDownPicture, null, contextMenuStripDisk, OnMouseDownLabel);
             thumbnail.Dispose();
             ShowDiscInfo(discinfo, discdata);
             return discinfo;
@@ -108,6 +102,21 @@ namespace DiscScanner
             return PathAPPDISCS + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Interlocked.Increment(ref DiscFolderCounter).ToString("D4") + "\\";
         }
 
+        /// <summary>
+        /// The disc's row leaves the list; when it is the current disc, no disc is current after.
+        /// </summary>
+        private void RemoveDiscINFO(DiscINFO discinfo)
+        {
+            if (discinfo == actDiscINFO) {
+                if (actDiscDATA != null && actDiscDATA.image != null) actDiscDATA.image.Dispose();
+                actDiscINFO = null;
+                actDiscDATA = null;
+                DisablePANELS();
+            }
+            listDiscINFO.Remove(discinfo);
+            discinfo.Dispose();
+        }
+
         private DiscINFO FindDiscINFO(object control)
         {
             foreach (DiscINFO discinfo in listDiscINFO.ToArray()) {
@@ -121,12 +130,6 @@ namespace DiscScanner
         #region --- Selection ---
 
         private void OnMouseDownPicture(object sender, MouseEventArgs e)
-        {
-            DiscINFO discinfo = FindDiscINFO(sender);
-            if (discinfo != null && discinfo != actDiscINFO) SelectDisc(discinfo);
-        }
-
-        private void OnMouseDoubleClickPicture(object sender, MouseEventArgs e)
         {
             DiscINFO discinfo = FindDiscINFO(sender);
             if (discinfo != null && discinfo != actDiscINFO) SelectDisc(discinfo);
@@ -173,7 +176,6 @@ namespace DiscScanner
             actDiscDATA = discdata;
             // The orientation marks belong to the disc they were set on.
             PosX00 = PosY00 = PosX06 = PosY06 = PosX12 = PosY12 = -1;
-            pictureBoxDisk.Image = discdata.image;
             labelSavingPath.Text = discdata.SavingPath;
             ShowDiscDATA();
             ShowRecords();
@@ -235,7 +237,8 @@ namespace DiscScanner
                     discdata.image.Dispose();
                     Invoke(new SetControlParent(SetParent), discinfo);
                 }
-                if (page != param.bitmap) page.Dispose();
+                // A page given as a bitmap (a raw disc) is handed over to this run, as a file's is.
+                page.Dispose();
             } catch (Exception ex) {
                 result = false;
                 message = source + ": " + ex.Message;
@@ -317,14 +320,7 @@ namespace DiscScanner
         /// </summary>
         private void DeleteDisk(DiscINFO discinfo)
         {
-            if (discinfo == actDiscINFO) {
-                if (actDiscDATA != null && actDiscDATA.image != null) actDiscDATA.image.Dispose();
-                actDiscINFO = null;
-                actDiscDATA = null;
-                DisablePANELS();
-            }
-            listDiscINFO.Remove(discinfo);
-            discinfo.Dispose();
+            RemoveDiscINFO(discinfo);
             try {
                 if (Directory.Exists(discinfo.SavingPath)) Directory.Delete(discinfo.SavingPath, true);
             } catch (IOException ex) {
@@ -389,14 +385,7 @@ namespace DiscScanner
             discdata.SaveToFile(false);
             discinfo.SetPostponed(postponed);
             if (postponed && !SHOWPOSTPONED) {
-                if (discinfo == actDiscINFO) {
-                    if (actDiscDATA.image != null) actDiscDATA.image.Dispose();
-                    actDiscINFO = null;
-                    actDiscDATA = null;
-                    DisablePANELS();
-                }
-                listDiscINFO.Remove(discinfo);
-                discinfo.Dispose();
+                RemoveDiscINFO(discinfo);
                 RepaintDisks();
             }
         }
@@ -443,11 +432,8 @@ namespace DiscScanner
             copy.ImageId = "";
             copy.SaveToFile(true);
             if (File.Exists(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE)) File.Copy(actDiscDATA.SavingPath + DiscDATA.FileBACKSIDE, copy.SavingPath + DiscDATA.FileBACKSIDE);
-            DiscINFO copyinfo = NewDiscINFO(copy);
+            listDiscINFO.Insert(listDiscINFO.IndexOf(discinfo) + 1, NewDiscINFO(copy));
             copy.image.Dispose();
-            SetParent(copyinfo);
-            listDiscINFO.Remove(copyinfo);
-            listDiscINFO.Insert(listDiscINFO.IndexOf(discinfo) + 1, copyinfo);
             RepaintDisks();
         }
 
