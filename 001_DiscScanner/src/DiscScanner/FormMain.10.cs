@@ -348,10 +348,8 @@ namespace DiscScanner
                 string image_id = lines[0].Trim();
                 string xml = Encoding.UTF8.GetString(Convert.FromBase64String(lines[1].Trim()));
                 Bitmap bitmap;
-                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(lines[2].Trim())))
-                using (Image image = Image.FromStream(ms)) {
-                    bitmap = new Bitmap(image);
-                    bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+                using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(lines[2].Trim()))) {
+                    bitmap = PicTools2.LoadBitmap(ms);
                 }
                 try {
                     ServerPost(URL_ConfirmRawDisc + Uri.EscapeDataString(image_id), Fields("termid", TERMID));

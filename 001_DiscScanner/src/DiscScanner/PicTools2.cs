@@ -123,8 +123,14 @@ namespace DiscScanner
         /// </summary>
         public static Bitmap LoadBitmap(string path)
         {
-            using (FileStream fs = File.OpenRead(path))
-            using (Image image = Image.FromStream(fs)) {
+            using (FileStream fs = File.OpenRead(path)) {
+                return LoadBitmap(fs);
+            }
+        }
+
+        public static Bitmap LoadBitmap(Stream stream)
+        {
+            using (Image image = Image.FromStream(stream)) {
                 Bitmap bitmap = new Bitmap(image);
                 // libgdiplus reads no resolution from a BMP (0 dpi), which SetResolution rejects.
                 if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
