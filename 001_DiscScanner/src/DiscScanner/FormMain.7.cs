@@ -847,7 +847,8 @@ namespace DiscScanner
         private int MinuteAtPoint(int x, int y)
         {
             Image image = pictureBoxDisk.Image;
-            if (image == null || x < 0 || y < 0) return -1;
+            // Only the front as painted has the disc's times; a back side shown has none.
+            if (image == null || image != bitmapRecords || x < 0 || y < 0) return -1;
             PointF p = ImagePoint(x, y);
             double cx = image.Width / 2.0, cy = image.Height / 2.0;
             if (Math.Sqrt((p.X - cx) * (p.X - cx) + (p.Y - cy) * (p.Y - cy)) > Math.Min(cx, cy)) return -1;
