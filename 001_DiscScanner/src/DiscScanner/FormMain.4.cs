@@ -68,6 +68,8 @@ namespace DiscScanner
                 if (formatCenterRight != null) formatCenterRight.Dispose();
                 if (bitmapBackside != null) bitmapBackside.Dispose();
                 bitmapBackside = null;
+                if (bitmapRecords != null) bitmapRecords.Dispose();
+                if (bitmapSides != null) bitmapSides.Dispose();
             }
             base.Dispose(disposing);
         }

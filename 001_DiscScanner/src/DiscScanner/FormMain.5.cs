@@ -161,6 +161,8 @@ namespace DiscScanner
                 EnablePANELS(discinfo);
             } catch (Exception ex) {
                 RawLog("Disc not read: " + discinfo.SavingPath + " " + ex.Message);
+                actDiscINFO = null;
+                actDiscDATA = null;
                 DisablePANELS();
             }
             RepaintDisks();
