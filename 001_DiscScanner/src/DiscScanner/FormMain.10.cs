@@ -166,15 +166,12 @@ namespace DiscScanner
             Func<DateTime, string> date = d => d == MyAetrDate.BaseDate ? "" : d.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             List<KeyValuePair<string, string>> fields = Fields("termid", TERMID, "imageid", discdata.ImageId, "scanned", discdata.Scanned,
                 "drivername", discdata.drivername, "crew", discdata.crew ? StrModeCREW : StrModeALONE, "startdate", date(discdata.startdate),
-                "starttime", (discdata.starttime / 60).ToString("00") + ":" + (discdata.starttime % 60).ToString("00"), "finishdate", date(discdata.finishdate));
+                "starttime", Clock(discdata.starttime), "finishdate", date(discdata.finishdate));
             foreach (string name in new string[] { "vehicle", "trailer", "startodometer", "finishodometer", "startlocation", "finishlocation", "startcountry", "finishcountry" }) {
                 for (int i = 1; i <= 3; i++) fields.Add(new KeyValuePair<string, string>(name + i, TabValue(discdata, name, i)));
             }
             fields.AddRange(Fields("remarks", discdata.remarks, "emptydisc", discdata.emptydisc ? "1" : "0", "calcdistance", discdata.calcdistance.ToString(System.Globalization.CultureInfo.InvariantCulture)));
-            foreach (Shaping2.Record r in discdata.records) {
-                string activity = r.type == Shaping2.EventTypes.Driving ? StrEventDRIVING : r.type == Shaping2.EventTypes.Work ? StrEventWORK : r.type == Shaping2.EventTypes.Availability ? StrEventAVAILABILITY : StrEventREST;
-                fields.Add(new KeyValuePair<string, string>("record", r.start + ";" + r.end + ";" + activity));
-            }
+            foreach (Shaping2.Record r in discdata.records) fields.Add(new KeyValuePair<string, string>("record", r.start + ";" + r.end + ";" + EventText(r.type)));
             foreach (DiscDATA.SpecialEvent ev in discdata.specialevents) fields.Add(new KeyValuePair<string, string>("specialevent", ev.minute + ";" + ev.end + ";" + ev.type + ";" + ev.country));
             return fields;
         }
