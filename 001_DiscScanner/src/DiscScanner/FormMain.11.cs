@@ -21,6 +21,10 @@ namespace DiscScanner
         private bool scanning = false;
         private bool calibrating = false;
         /// <summary>
+        /// Calibrate was chosen with paper detection on: the next sheet detected is measured.
+        /// </summary>
+        private bool calibratenext = false;
+        /// <summary>
         /// Number of the next page file. It stays odd so that the two sides of a duplex sheet pair
         /// up in Twain.Xfer.
         /// </summary>
@@ -59,8 +63,9 @@ namespace DiscScanner
             if (scanning) return;
             InitScanner();
             scanADF = USESCANNERADF;
-            scanDUPLEX = DUPLEX;
-            scanMERGE = MERGE;
+            // Twain.Acquire sets duplex only with the feeder, and a merge needs both sides.
+            scanDUPLEX = scanADF && DUPLEX;
+            scanMERGE = scanDUPLEX && MERGE;
             bool overscan = OVERSCAN;
             bool detectpagesize = DETECTPAGESIZE;
             if (!tw.Acquire(SHOWSCANNERUSERINTERFACE, SHOWSCANNERINDICATOR, RESETSCANNERALLCAP, ref scanADF, ref scanDUPLEX, ref scanMERGE, ref overscan, ref detectpagesize)) {
@@ -128,6 +133,7 @@ namespace DiscScanner
             string scanned = DateTime.Now.ToString("yyyy.MM.dd HH:mm:ss");
             foreach (string file in pages) {
                 if (calibrating) {
+                    calibratenext = false;
                     BRIGHTNESSBACKGROUND = MeasureWhite(file);
                     new IniFile(FileAPPINI).SetValue("SCANNER", "BrightnessBackground", BRIGHTNESSBACKGROUND);
                     toolStripStatusLabel.Text = RES.GetString(RES.INFO_SCANNER_CALIBRATED) + " " + BRIGHTNESSBACKGROUND;
@@ -201,7 +207,7 @@ namespace DiscScanner
 
         private void PaperDetected(int exitcode)
         {
-            if (exitcode == 1) StartScan(false);
+            if (exitcode == 1) StartScan(calibratenext);
         }
 
         private void selectScannerToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -211,11 +217,13 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// Scans an empty sheet and keeps its white as the background brightness.
+        /// Scans an empty sheet and keeps its white as the background brightness. With paper
+        /// detection on, the sheet is the next one that comes, else the one in the scanner now.
         /// </summary>
         private void calibrateScannerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            StartScan(true);
+            if (timerDetectPaper.Enabled) calibratenext = true;
+            else StartScan(true);
         }
 
         private void scanningOptionsToolStripMenuItem_Click(object sender, EventArgs e)

@@ -78,6 +78,9 @@ namespace DiscScanner.Tests
             string appdata;
             using (FormMain form = NewForm(out appdata)) {
                 string inbox = NewInbox(appdata, Color.Red);
+                // Duplex and merge are set, but without the feeder the page is one-sided.
+                TestApp.SetField(form, "DUPLEX", true);
+                TestApp.SetField(form, "MERGE", true);
                 Scan(form);
                 FormMain.ParamsINTERPRETER page = (FormMain.ParamsINTERPRETER)TestApp.Field<ArrayList>(form, "listInterpreterParams")[0];
                 Assert.EndsWith("scan0001.bmp", page.bmpfile);
