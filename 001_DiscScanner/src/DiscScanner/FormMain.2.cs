@@ -570,6 +570,8 @@ namespace DiscScanner
             labelClock.Top = pictureBoxDisk.Bottom - labelClock.Height - 8;
             pictureBoxSpeedConnector.Left = pictureBoxDisk.Right - pictureBoxSpeedConnector.Width - 8;
             pictureBoxSpeedConnector.Top = pictureBoxDisk.Bottom - pictureBoxSpeedConnector.Height - 8;
+            // Under Mono the disc picture's window is otherwise stacked above the connector.
+            pictureBoxSpeedConnector.BringToFront();
 
             labelSavingPath.Left = pictureBoxDisk.Left + 5;
             labelSavingPath.Top = pictureBoxDisk.Top + 5;
