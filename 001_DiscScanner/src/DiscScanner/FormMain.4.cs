@@ -16,7 +16,7 @@ namespace DiscScanner
             LoadDiscs();
             InitScanner();
             toolStripMenuItemFastKeys.Checked = FASTINPUTMODE;
-            timerStoring.Enabled = AUTOMATICSTORING && (SERVERSTORING || !SCANNERMODE);
+            timerStoring.Enabled = AUTOMATICSTORING && SCANNERMODE && SERVERSTORING;
             new Thread(LoadServerLists) { IsBackground = true }.Start();
         }
 

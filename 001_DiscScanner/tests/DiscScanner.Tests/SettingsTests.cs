@@ -73,9 +73,13 @@ namespace DiscScanner.Tests
             string work = Path.Combine(Path.GetTempPath(), "discscanner-tests", Guid.NewGuid().ToString("N"), "work");
             string log = Path.Combine(Path.GetDirectoryName(work), "log");
             using (FormMain form = TestApp.NewForm(out appdata)) {
+                // Automatic storing runs only in scanner mode with server storing.
+                TestApp.SetField(form, "AUTOMATICSTORING", true);
+                TestApp.Call(form, "OnStartApplication");
+                Assert.False(TestApp.Field<System.Windows.Forms.Timer>(form, "timerStoring").Enabled);
                 // ScannerMode, ServerStoring, AutomaticStoring, EnableEmptyDiskUpload, EnableStrictChecking,
                 // FastinputMode, ReverseName, MaxDownRaw, WorkPath, LogPath
-                TestApp.Call(form, "SaveProgramSettings", new object[] { new object[] { true, true, false, true, true, false, false, 12, work, log } });
+                TestApp.Call(form, "SaveProgramSettings", new object[] { new object[] { true, true, true, true, true, false, false, 12, work, log } });
                 Assert.False(TestApp.Field<bool>(form, "SCANNERMODE"));
             }
             using (FormMain form = new FormMain()) {
@@ -83,6 +87,8 @@ namespace DiscScanner.Tests
                 Assert.False(TestApp.Field<ToolStripMenuItem>(form, "settingsToolStripMenuItem").Available);
                 Assert.True(TestApp.Field<bool>(form, "ENABLESTRICTCHECKING"));
                 Assert.Equal(12, TestApp.Field<int>(form, "MAXDOWNRAW"));
+                TestApp.Call(form, "OnStartApplication");
+                Assert.True(TestApp.Field<System.Windows.Forms.Timer>(form, "timerStoring").Enabled);
                 // The folders typed without a closing separator still hold the discs and the logs.
                 Assert.True(Directory.Exists(work));
                 Assert.Single(Directory.GetFiles(log, "*.log"));
