@@ -199,20 +199,6 @@ namespace DiscScanner
             textbox.SelectionStart = textbox.Text.Length;
         }
 
-        /// <summary>
-        /// A name typed into a field that its list does not hold yet joins the list.
-        /// </summary>
-        private void RememberName(TextBox textbox)
-        {
-            List<string> list = NameList(textbox);
-            string name = textbox.Text.Trim();
-            if (list == null || name == "") return;
-            if (textbox == textBoxDriverName) name = StoredDriverName(name);
-            if (list.Contains(name)) return;
-            list.Add(name);
-            DATA.Save();
-        }
-
         private void textBox_Enter(object sender, EventArgs e)
         {
             HideDropDown();
@@ -226,7 +212,7 @@ namespace DiscScanner
 
         /// <summary>
         /// Runs once the focus has moved on: unless it only went between the field and its
-        /// suggestions, they close and a new name joins the field's list.
+        /// suggestions, they close.
         /// </summary>
         private void FieldLeft(TextBox textbox)
         {
@@ -235,7 +221,6 @@ namespace DiscScanner
                 HideDropDown();
                 linkedTextBox = null;
             }
-            RememberName(textbox);
         }
 
         private void textBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

@@ -133,12 +133,6 @@ namespace DiscScanner.Tests
                 Assert.Equal("Kovari Anna", driver.Text);
                 Assert.Equal("Kovari Anna", Current(form).drivername);
                 Assert.Empty(dropdown.Items);
-
-                // a new name joins the list, kept in the given-name-first order
-                driver.Text = "Szabo Eva";
-                TestApp.Call(form, "RememberName", driver);
-                Assert.Contains("Eva Szabo", File.ReadAllLines(Path.Combine(TestApp.DataFolder(appdata), "Drivers.txt")));
-                TestApp.Call(form, "RememberName", Control<TextBox>(form, "textBoxStartOdometer1"));
             }
         }
 
