@@ -161,6 +161,7 @@ namespace DiscScanner
             actDiscDATA.starttime = Shaping2.MinuteAt(p.X, p.Y, half, half, 0);
             actDiscDATA.SaveToFile(false);
             ShowDiscDATA();
+            StartAetrWorker();
         }
 
         #endregion

@@ -284,6 +284,7 @@ namespace DiscScanner
         {
             if (SuspendStartTimeReset || actDiscDATA == null) return;
             actDiscDATA.starttime = dateTimePickerStartTime.Value.Hour * 60 + dateTimePickerStartTime.Value.Minute;
+            StartAetrWorker();
         }
 
         private void dateTimePickerStartDate_ValueChanged(object sender, EventArgs e)
@@ -292,6 +293,7 @@ namespace DiscScanner
             actDiscDATA.startdate = dateTimePickerStartDate.Value.Date;
             panelStartDate.Visible = actDiscDATA.startdate == MyAetrDate.BaseDate;
             if (actDiscINFO != null) actDiscINFO.SetInfo1(actDiscDATA.startdate);
+            StartAetrWorker();
         }
 
         private void dateTimePickerFinishDate_ValueChanged(object sender, EventArgs e)
@@ -346,6 +348,7 @@ namespace DiscScanner
             if (formstarttime.ShowDialog(this) == DialogResult.OK && actDiscDATA != null) {
                 actDiscDATA.starttime = formstarttime.starttime;
                 ShowStartTime();
+                StartAetrWorker();
             }
             formstarttime.Dispose();
             formstarttime = null;

@@ -103,26 +103,29 @@ namespace DiscScanner.Tests
                 TestApp.SetField(form, "actDiscDATA", disc);
                 Label daily = TestApp.Field<Label>(form, "labelDailyDrivingTime");
                 Label continuous = TestApp.Field<Label>(form, "labelMaxContinuouslyDriving");
-                Func<string> check = () => {
+                Action worker = () => TestApp.Call(form, "StartAetrWorker");
+                Func<Action, string> check = start => {
                     daily.Text = "";
-                    TestApp.Call(form, "StartAetrWorker");
+                    start();
                     for (int i = 0; i < 500 && daily.Text == ""; i++) { Application.DoEvents(); Thread.Sleep(10); }
                     return daily.Text + " " + continuous.Text + " " + (TestApp.Field<string>(form, "AetrInfringement") != "");
                 };
                 disc.records.Add(new Shaping2.Record { start = 360, end = 645, type = Shaping2.EventTypes.Driving });
-                Assert.Equal("4:45 4:45 True", check());
+                Assert.Equal("4:45 4:45 True", check(worker));
                 Assert.Equal(Color.Red, continuous.ForeColor);
                 // a 45-minute rest at 09:00 ends the continuous driving
                 disc.records.Clear();
                 disc.records.Add(new Shaping2.Record { start = 360, end = 540, type = Shaping2.EventTypes.Driving });
                 disc.records.Add(new Shaping2.Record { start = 585, end = 690, type = Shaping2.EventTypes.Driving });
-                Assert.Equal("4:45 3:00 False", check());
-                // the disc's 24 hours begin at its start time: driving from 22:00 to 03:00 is one stretch
-                disc.starttime = 1200;
+                Assert.Equal("4:45 3:00 False", check(worker));
+                // the disc's 24 hours begin at its start time: driving from 22:00 to 03:00 is one
+                // stretch once the start time is set to 20:00
                 disc.records.Clear();
                 disc.records.Add(new Shaping2.Record { start = 1320, end = 1440, type = Shaping2.EventTypes.Driving });
                 disc.records.Add(new Shaping2.Record { start = 0, end = 180, type = Shaping2.EventTypes.Driving });
-                Assert.Equal("5:00 5:00 True", check());
+                Assert.Equal("3:00 3:00 False", check(worker));
+                DateTimePicker starttime = TestApp.Field<DateTimePicker>(form, "dateTimePickerStartTime");
+                Assert.Equal("5:00 5:00 True", check(() => starttime.Value = myshared.MyAetrDate.BaseDate.AddMinutes(1200)));
             }
         }
     }
