@@ -65,7 +65,6 @@ namespace DiscScanner
                     request.Method = "POST";
                     request.ContentType = "multipart/form-data; boundary=" + boundary;
                     request.ContentLength = body.Length;
-                    request.AllowWriteStreamBuffering = false;
                     using (Stream stream = request.GetRequestStream()) {
                         for (int pos = 0; pos < body.Length; pos += 16384) {
                             stream.Write(body, pos, Math.Min(16384, body.Length - pos));
@@ -252,7 +251,7 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// SetUploadProgressCallback target: the share of the disc sent so far. Below zero the
+        /// SetUploadProgressCallback target: the share of the disc written so far. Below zero the
         /// upload has ended without storing the disc: the reason shows on the disc and among the
         /// upload warnings.
         /// </summary>
