@@ -537,6 +537,9 @@ namespace DiscScanner
             // shown.
             panelImage_Resize(panelImage, null);
             panelImage.Visible = true;
+            // Raised once its window is shown: under Mono the disc picture's window is otherwise
+            // stacked above it.
+            pictureBoxSpeedConnector.BringToFront();
         }
         private void pictureBoxSpeedConnector_Click(object sender, EventArgs e)
         {
@@ -570,8 +573,6 @@ namespace DiscScanner
             labelClock.Top = pictureBoxDisk.Bottom - labelClock.Height - 8;
             pictureBoxSpeedConnector.Left = pictureBoxDisk.Right - pictureBoxSpeedConnector.Width - 8;
             pictureBoxSpeedConnector.Top = pictureBoxDisk.Bottom - pictureBoxSpeedConnector.Height - 8;
-            // Under Mono the disc picture's window is otherwise stacked above the connector.
-            pictureBoxSpeedConnector.BringToFront();
 
             labelSavingPath.Left = pictureBoxDisk.Left + 5;
             labelSavingPath.Top = pictureBoxDisk.Top + 5;
