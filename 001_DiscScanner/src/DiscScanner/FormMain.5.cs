@@ -56,6 +56,9 @@ namespace DiscScanner
                 if (discdata.image != null) g.DrawImage(discdata.image, 0, 0, 106, 106);
             }
             DiscINFO discinfo = new DiscINFO(discdata.SavingPath, discdata.ImageId, discdata.Scanned, thumbnail, OnMouseDownPicture, null, contextMenuStripDisk, OnMouseDownLabel);
+            // Mono leaves the border out of an auto-sized label's size unless it renders text the
+            // compatible way; the two-sided disc's number would not fit in its box otherwise.
+            discinfo.label_number.UseCompatibleTextRendering = true;
             thumbnail.Dispose();
             ShowDiscInfo(discinfo, discdata);
             return discinfo;
@@ -86,10 +89,10 @@ namespace DiscScanner
             for (int i = 0; i < listDiscINFO.Count; i++) {
                 DiscINFO discinfo = (DiscINFO)listDiscINFO[i];
                 discinfo.SetPos(i, panelCharts.AutoScrollPosition.Y);
-                // Raised again after the move: under Mono the overlays are otherwise drawn
-                // beneath the picture.
-                discinfo.SetParent(panelCharts);
                 discinfo.SetNumber(i + 1);
+                // Raised again after the move and the numbering: under Mono the overlays are otherwise
+                // drawn beneath the picture, and an auto-sized label without text cannot be raised.
+                discinfo.SetParent(panelCharts);
                 discinfo.picturebox.BackColor = discinfo == actDiscINFO ? Color.RoyalBlue : SystemColors.Control;
             }
         }
