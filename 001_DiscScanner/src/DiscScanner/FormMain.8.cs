@@ -293,7 +293,8 @@ namespace DiscScanner
             actDiscDATA.startdate = dateTimePickerStartDate.Value.Date;
             panelStartDate.Visible = actDiscDATA.startdate == MyAetrDate.BaseDate;
             if (actDiscINFO != null) actDiscINFO.SetInfo1(actDiscDATA.startdate);
-            StartAetrWorker();
+            // A disc being shown is checked by whoever shows it.
+            if (!ShowingDiscDATA) StartAetrWorker();
         }
 
         private void dateTimePickerFinishDate_ValueChanged(object sender, EventArgs e)
@@ -472,7 +473,10 @@ namespace DiscScanner
             if (finishodometer != "") discdata.startodometer1 = finishodometer;
             discdata.SaveToFile(false);
             ShowDiscInfo(discinfo, discdata);
-            if (discinfo == actDiscINFO) ShowDiscDATA();
+            if (discinfo == actDiscINFO) {
+                ShowDiscDATA();
+                StartAetrWorker();
+            }
         }
 
         private void FillFromPreviousDisc(DiscINFO discinfo)
