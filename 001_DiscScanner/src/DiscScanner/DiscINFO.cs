@@ -101,7 +101,6 @@ namespace DiscScanner
             label_info1.Font = new Font(label_info1.Font, FontStyle.Bold);
             label_info1.BorderStyle = BorderStyle.None;
             label_info1.TextAlign = ContentAlignment.MiddleLeft;
-            label_info1.MouseDown += OnMouseDownPicture;
             label_info1.Visible = true;
             label_info1.Cursor = Cursors.Hand;
             label_info1.MouseDown += OnMouseDownPicture;
@@ -240,11 +239,12 @@ namespace DiscScanner
         }
 
         /// <summary>
-        /// All six controls are disposed together. Disposing a control in Windows Forms also
-        /// removes it from its parent panel.
+        /// All six controls are disposed together, and the picture's own copy of the bitmap with
+        /// them. Disposing a control in Windows Forms also removes it from its parent panel.
         /// </summary>
         public void Dispose()
         {
+            picturebox.Image.Dispose();
             picturebox.Dispose();
             label_info1.Dispose();
             label_info2.Dispose();

@@ -41,6 +41,13 @@ namespace DiscScanner.Tests
                 DiscINFO discinfo = (DiscINFO)Assert.Single(Discs(form));
                 Assert.Equal("Kovacs Janos", discinfo.label_info2.Text);
                 Assert.Equal(510, DiscDATA.LoadFromFile(discinfo.SavingPath, false).records.Single().end);
+
+                // a press on the date of a disc whose folder has gone reads it once
+                Directory.Delete(discinfo.SavingPath, true);
+                typeof(System.Windows.Forms.Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(discinfo.label_info1, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0) });
+                string log = File.ReadAllText(TestApp.Field<string>(form, "FileAPPLOG"));
+                Assert.Single(log.Split('\n'), line => line.Contains("Disc not read"));
             }
         }
 
@@ -88,8 +95,11 @@ namespace DiscScanner.Tests
                 Assert.True(DiscDATA.LoadFromFile(first.SavingPath, false).postponed);
                 Assert.Equal(copy.SavingPath, ((DiscINFO)Discs(form)[1]).SavingPath);
 
+                Image thumbnail = ((DiscINFO)Discs(form)[1]).picturebox.Image;
                 TestApp.Call(form, "DeleteDisk", Discs(form)[1]);
                 Assert.Equal(2, Discs(form).Count);
+                // the row's picture goes with it
+                Assert.Throws<ArgumentException>(() => thumbnail.Width);
                 Assert.False(Directory.Exists(copy.SavingPath));
                 Assert.Equal("2", ((DiscINFO)Discs(form)[1]).label_number.Text);
             }
