@@ -408,9 +408,10 @@ namespace DiscScanner
 			this.numericUpDownScanTimeout.Value = ScanTimeout;
 
 			// Enabled states are set here because the handlers do not run when a control is
-			// already in the requested state. Feeder-only options are usable only with UseADF.
+			// already in the requested state. Feeder-only options are usable only with UseADF,
+			// and Merge only with Duplex as well.
 			checkBoxDuplex.Enabled = UseADF;
-			checkBoxMerge.Enabled = checkBoxDuplex.Enabled;
+			checkBoxMerge.Enabled = checkBoxDuplex.Enabled && Duplex;
 			checkBoxDetectPaper.Enabled = UseADF;
 			checkBoxOverscan.Enabled = UseADF;
 			checkBoxDetectPageSize.Enabled = UseADF;
@@ -492,7 +493,7 @@ namespace DiscScanner
 				this.checkBoxDetectPageSize.Checked = UseADF;
 			}
 			checkBoxDuplex.Enabled = UseADF;
-			checkBoxMerge.Enabled = checkBoxDuplex.Enabled;
+			checkBoxMerge.Enabled = checkBoxDuplex.Enabled && Duplex;
 			checkBoxDetectPaper.Enabled = UseADF;
 			checkBoxOverscan.Enabled = UseADF;
 			checkBoxDetectPageSize.Enabled = UseADF;
