@@ -61,9 +61,9 @@ namespace csharptest
                 vehicles_base_on_events_FileName = dddPath + "_vehicles_base_on_events.csv";
                 // In this branch the sum, days, Covid and weekly-rest names begin with a backslash
                 // after the timestamp, so they point inside a folder named by the timestamp rather
-                // than beside the other files; sum and days also share one name.
+                // than beside the other files.
                 SumFileName = dddPath + "\\sum.csv";
-                DaysFileName = dddPath + "\\sum.csv";
+                DaysFileName = dddPath + "\\_days.csv";
                 Covid_19_FileName = dddPath + "\\_Covid_19.csv";
                 Theoretical_weeklyrest_FileName = dddPath + "\\_theoreticalweeklyrests.csv";
                 Guidance7_FileName = dddPath + "_rep_ Guidance7.csv";
