@@ -42,6 +42,10 @@ namespace csharptest
                         // closed_day.closed is used as a ring buffer. actual_line is the next free
                         // slot, so the newest record sits one below it.
                         int closed_day_pointer = closed_day.actual_line - 1;
+                        if (closed_day_pointer < 0)
+                        {
+                            closed_day_pointer = 9999;
+                        }
 
                         // Walks back to the closed day joined to event i. In this walk 9999 marks
                         // "not found" and stops the loop.
@@ -845,7 +849,7 @@ namespace csharptest
 
             // The loop stops at i <= num without wrapping, so it only scans records after i_line
             // when that range does not cross the end of the ring.
-            for (int num = (closed_day.actual_line - 1) % deep_closed; i <= num; i = (i + 1) % deep_closed)
+            for (int num = (closed_day.actual_line - 1 + deep_closed) % deep_closed; i <= num; i = (i + 1) % deep_closed)
             {
                 if (closed_day.closed[i].no_week_start > closed_day.closed[i_line].no_week_start2 + 3)
                 {

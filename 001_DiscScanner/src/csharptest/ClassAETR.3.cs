@@ -134,6 +134,11 @@ namespace csharptest
                 i--;
                 if (i < 0) i = 9999;
             }
+            // The walk stopped on the slot before the span (older, or the Null before the
+            // history), so counting starts on the slot after it.
+            i++;
+            if (i >= ClassAETR.deep_closed)
+                i = 0;
             NoWeeklyrests = 0;
             NoReducedWeeklyrests = 0;
             // Now walks forward again from that point, counting weekly rests from the previous
@@ -748,10 +753,10 @@ namespace csharptest
             // and only sets its kind for the epoch difference.
             date = System.DateTime.SpecifyKind(date, DateTimeKind.Utc);
             double unixTimestamp = ConvertToTimestamp(date);
-            // Adding 29 before truncating rounds to the nearest minute, with exactly 30 seconds
+            // Adding 30 before truncating rounds to the nearest minute, with exactly 30 seconds
             // rounding up. For example, 89 s becomes 60 and 90 s becomes 120. Sub-second fractions
             // are kept in the sum.
-            double roundInto = Math.Truncate((unixTimestamp + 29) / 60) * 60;
+            double roundInto = Math.Truncate((unixTimestamp + 30) / 60) * 60;
             return UnixTimeStampToDateTime(roundInto);
         }
 

@@ -595,15 +595,18 @@ namespace csharptest
 		        ckl = 0;
 
 		        int line11 = (int) closed_day.actual_line - 1;
+		        if (line11 < 0) line11 = 9999;
 		         // Closed-day lines that join points beyond the current one, or that mark an end
 		         // of week, are cleared so that rest_events writes the day afresh.
 		         while (closed_day.closed[line11].join_events > events.NoEventsLine || closed_day.closed[line11].type_of_res_of_day == type_of_rest.eof_week)
 		        {
 			        closed_day.closed[line11].type_of_res_of_day = type_of_rest.Null;
 			        line11--;
+			        if (line11 < 0) line11 = 9999;
 		        }
 
                 closed_day.actual_line = (int)line11 + 1;
+                if (closed_day.actual_line >= deep_closed) closed_day.actual_line = 0;
 
 
                 bool divided_daily_rest_b = events.divided_daily_rest_b;
