@@ -126,6 +126,7 @@ namespace csharptest
 
             // find the last weekly rest
             int i = closed_day.actual_line - 1;
+            if (i < 0) i = 9999;
             // Walks backwards from the newest closed day while entries still belong to the
             // previous week or later. Index wraps from 0 to 9999, so the closed ring buffer is
             // assumed to hold 10000 slots and a Null entry marks where unused history begins.
@@ -194,6 +195,7 @@ namespace csharptest
             }
 
             i = closed_day.actual_line - 1;
+            if (i < 0) i = 9999;
 
             // Skips end-of-week markers at the head of the history, so the following search starts
             // from a real closed day.
