@@ -289,8 +289,9 @@ uint16_t DSM_Entry(TW_IDENTITY *origin, TW_IDENTITY *dest, uint32_t dg, uint16_t
         case MSG_GETDEFAULT: case MSG_GETFIRST: case MSG_USERSELECT:
             fill_source(data); return TWRC_SUCCESS;
         case MSG_OPENDS:
+            if (state != 3) { cc = TWCC_SEQERROR; return TWRC_FAILURE; }   /* already open */
             fill_source(data);
-            if (state == 3) { feeder = autofeed = duplex = armed = 0; state = 4; }
+            feeder = autofeed = duplex = armed = 0; state = 4;
             return TWRC_SUCCESS;
         case MSG_CLOSEDS:
             state = 3; return TWRC_SUCCESS;
@@ -305,7 +306,7 @@ uint16_t DSM_Entry(TW_IDENTITY *origin, TW_IDENTITY *dest, uint32_t dg, uint16_t
     if (dg == DG_CONTROL && dat == DAT_CAPABILITY && state == 4) return capability(msg, data);
     if (dg == DG_CONTROL && dat == DAT_USERINTERFACE) {
         if (msg == MSG_ENABLEDS && state == 4) { state = 5; armed = 1; delivered = 0; return TWRC_SUCCESS; }
-        if (msg == MSG_DISABLEDS) { state = 4; armed = 0; return TWRC_SUCCESS; }  /* also from 6 and 7 */
+        if (msg == MSG_DISABLEDS && state >= 5) { state = 4; armed = 0; return TWRC_SUCCESS; }  /* also from 6 and 7 */
     }
     if (dg == DG_IMAGE && dat == DAT_IMAGEINFO && msg == MSG_GET && state >= 6) return image_info(data);
     if (dg == DG_IMAGE && dat == DAT_IMAGENATIVEXFER && msg == MSG_GET) return native_xfer(data);

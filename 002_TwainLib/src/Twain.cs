@@ -650,8 +650,9 @@ namespace TwainLib
         }
 
         /// <summary>
-        /// Sends CloseDS only when DisableDS succeeded. Id is cleared either way, so later calls
-        /// treat the source as closed and never retry.
+        /// Sends CloseDS whether or not DisableDS succeeded, as a source that was opened but never
+        /// enabled refuses DisableDS. Id is cleared either way, so later calls treat the source as
+        /// closed and never retry.
         /// </summary>
         public void CloseSrc()
         {
@@ -664,10 +665,7 @@ namespace TwainLib
                 // Disable DataSource
                 rc = DSuserif(this.appid, this.srcds, TwDG.Control, TwDAT.UserInterface, TwMSG.DisableDS, guif);
 
-                if (rc == TwRC.Success)
-                {
-                    rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.CloseDS, this.srcds);
-                }
+                rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.CloseDS, this.srcds);
 
                 this.srcds.Id = IntPtr.Zero;
             }
