@@ -477,6 +477,11 @@ namespace TwainLib
                     }
                 }
             }
+            else
+            {
+                // Duplex was never set, and without the feeder Xfer takes a single side.
+                DUPLEX = false;
+            }
 
             // Set Transfer Count
             short TwFL = 1;
@@ -1003,9 +1008,9 @@ namespace TwainLib
                 if (!DUPLEX || DUPLEX && MERGE != false)
                 {
                     // SIMPLEX | MERGE
-                    this.RawLog("SavePictureIntoFile Start!");
+                    this.LOG("SavePictureIntoFile Start!");
                     this.SaveScanIntoFile(hbitmap, PathAPPSCAN + "scan" + string.Format("{0:0000}", dibcount) + ".bmp");
-                    this.RawLog("SavePictureIntoFile Finish!");
+                    this.LOG("SavePictureIntoFile Finish!");
                 }
                 else
                 {
@@ -1038,7 +1043,7 @@ namespace TwainLib
                 ++dibcount;
 
                 // CHECK IF THIS IS THE END
-                this.RawLog("XferCount=" + pxfrEndXfer.Count.ToString());
+                this.LOG("XferCount=" + pxfrEndXfer.Count.ToString());
                 // Without the feeder only one page is taken per call. With it, the loop ends when
                 // the source reports a pending count of 0 or 0x7fff. Otherwise the next DSixfer
                 // call fetches the following page.

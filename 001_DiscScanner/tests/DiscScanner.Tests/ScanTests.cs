@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using TwainLib;
 using Xunit;
 
 namespace DiscScanner.Tests
@@ -110,6 +111,38 @@ namespace DiscScanner.Tests
                     Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(70, 15).ToArgb());
                 }
             }
+        }
+
+        /// <summary>
+        /// Scans one page through a Twain object of its own, with no window; returns the scan folder.
+        /// </summary>
+        static string TwainScan(Twain.RawLogFunction log, bool adf, bool duplex)
+        {
+            string appdata = TestApp.NewAppData();
+            NewInbox(appdata, Color.Red);
+            string scan = Path.Combine(appdata, "Scan") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(scan + "Duplex");
+            Twain tw = new Twain(log);
+            tw.Init(IntPtr.Zero);
+            bool merge = false, overscan = false, detectpagesize = false;
+            Assert.True(tw.Acquire(false, false, false, ref adf, ref duplex, ref merge, ref overscan, ref detectpagesize));
+            Message m = new Message();
+            Assert.Equal(TwainCommand.TransferReady, tw.PassMessage(ref m));
+            Assert.Equal(0, tw.Xfer(adf, duplex, merge, scan, scan + "Duplex" + Path.DirectorySeparatorChar, 1));
+            tw.Finish();
+            return scan;
+        }
+
+        [Fact]
+        public void PageIsSavedWithoutALogFunction()
+        {
+            Assert.True(File.Exists(TwainScan(null, false, false) + "scan0001.bmp"));
+        }
+
+        [Fact]
+        public void DuplexWithoutTheFeederSavesAOneSidedPage()
+        {
+            Assert.True(File.Exists(TwainScan(delegate { }, false, true) + "scan0001.bmp"));
         }
 
         [Fact]
