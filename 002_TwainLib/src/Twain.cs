@@ -714,6 +714,7 @@ namespace TwainLib
             // Finish closes any earlier manager session, so calling Init twice does not leave two
             // sessions open.
             this.Finish();
+            this.hwnd = hwndp;
 
             // Init
             rc = DSMparent(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.OpenDSM, ref hwndp);
@@ -723,8 +724,6 @@ namespace TwainLib
                 rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.GetDefault, this.srcds);
                 if (rc == TwRC.Success)
                 {
-                    // The window handle is stored only after a default source is found.
-                    this.hwnd = hwndp;
                     this.LOG("SCANNER Manufacturer: " + this.srcds.Manufacturer);
                     this.LOG("SCANNER ProductFamily: " + this.srcds.ProductFamily);
                     this.LOG("SCANNER ProductName: " + this.srcds.ProductName);
@@ -741,6 +740,7 @@ namespace TwainLib
                 {
                     // Without a default source the manager is closed again right away.
                     rc = DSMparent(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.CloseDSM, ref hwndp);
+                    this.appid.Id = IntPtr.Zero;
                 }
             }
             this.LOG("TwainLib.Init End");
@@ -929,6 +929,9 @@ namespace TwainLib
                 DiscScanner.PicTools2.CombineBitmap(bitmap1, bitmap2, out newBmp);
                 // The output is always written as BMP, whatever the file name suggests.
                 newBmp.Save(dstFilename, System.Drawing.Imaging.ImageFormat.Bmp);
+                newBmp.Dispose();
+                bitmap1.Dispose();
+                bitmap2.Dispose();
             }
         }
 
@@ -1041,6 +1044,8 @@ namespace TwainLib
                 // CONTINUE
                 dt = (DateTime.Now).ToString("yyyy.MM.dd. HH:mm:ss");
                 ++dibcount;
+                // The saved page's handle is already released.
+                hbitmap = IntPtr.Zero;
 
                 // CHECK IF THIS IS THE END
                 this.LOG("XferCount=" + pxfrEndXfer.Count.ToString());
@@ -1068,7 +1073,7 @@ namespace TwainLib
                 if (hbitmap != IntPtr.Zero)
                 {
                     var lockmem = GlobalLock(hbitmap);
-                    GlobalFree(lockmem);
+                    GlobalFree(hbitmap);
                 }
                 TwPendingXfers pxfrEndXfer = new TwPendingXfers();
                 rc = DSpxfer(this.appid, this.srcds, TwDG.Control, TwDAT.PendingXfers, TwMSG.EndXfer, pxfrEndXfer);
