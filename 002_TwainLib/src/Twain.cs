@@ -477,6 +477,11 @@ namespace TwainLib
                     }
                 }
             }
+            else
+            {
+                // Duplex was never set, and without the feeder Xfer takes a single side.
+                DUPLEX = false;
+            }
 
             // Set Transfer Count
             short TwFL = 1;
@@ -650,8 +655,9 @@ namespace TwainLib
         }
 
         /// <summary>
-        /// Sends CloseDS only when DisableDS succeeded. Id is cleared either way, so later calls
-        /// treat the source as closed and never retry.
+        /// Sends CloseDS whether or not DisableDS succeeded, as a source that was opened but never
+        /// enabled refuses DisableDS. Id is cleared either way, so later calls treat the source as
+        /// closed and never retry.
         /// </summary>
         public void CloseSrc()
         {
@@ -664,10 +670,7 @@ namespace TwainLib
                 // Disable DataSource
                 rc = DSuserif(this.appid, this.srcds, TwDG.Control, TwDAT.UserInterface, TwMSG.DisableDS, guif);
 
-                if (rc == TwRC.Success)
-                {
-                    rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.CloseDS, this.srcds);
-                }
+                rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.CloseDS, this.srcds);
 
                 this.srcds.Id = IntPtr.Zero;
             }
@@ -711,6 +714,7 @@ namespace TwainLib
             // Finish closes any earlier manager session, so calling Init twice does not leave two
             // sessions open.
             this.Finish();
+            this.hwnd = hwndp;
 
             // Init
             rc = DSMparent(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.OpenDSM, ref hwndp);
@@ -720,8 +724,6 @@ namespace TwainLib
                 rc = DSMident(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Identity, TwMSG.GetDefault, this.srcds);
                 if (rc == TwRC.Success)
                 {
-                    // The window handle is stored only after a default source is found.
-                    this.hwnd = hwndp;
                     this.LOG("SCANNER Manufacturer: " + this.srcds.Manufacturer);
                     this.LOG("SCANNER ProductFamily: " + this.srcds.ProductFamily);
                     this.LOG("SCANNER ProductName: " + this.srcds.ProductName);
@@ -738,6 +740,7 @@ namespace TwainLib
                 {
                     // Without a default source the manager is closed again right away.
                     rc = DSMparent(this.appid, IntPtr.Zero, TwDG.Control, TwDAT.Parent, TwMSG.CloseDSM, ref hwndp);
+                    this.appid.Id = IntPtr.Zero;
                 }
             }
             this.LOG("TwainLib.Init End");
@@ -926,6 +929,9 @@ namespace TwainLib
                 DiscScanner.PicTools2.CombineBitmap(bitmap1, bitmap2, out newBmp);
                 // The output is always written as BMP, whatever the file name suggests.
                 newBmp.Save(dstFilename, System.Drawing.Imaging.ImageFormat.Bmp);
+                newBmp.Dispose();
+                bitmap1.Dispose();
+                bitmap2.Dispose();
             }
         }
 
@@ -1005,9 +1011,9 @@ namespace TwainLib
                 if (!DUPLEX || DUPLEX && MERGE != false)
                 {
                     // SIMPLEX | MERGE
-                    this.RawLog("SavePictureIntoFile Start!");
+                    this.LOG("SavePictureIntoFile Start!");
                     this.SaveScanIntoFile(hbitmap, PathAPPSCAN + "scan" + string.Format("{0:0000}", dibcount) + ".bmp");
-                    this.RawLog("SavePictureIntoFile Finish!");
+                    this.LOG("SavePictureIntoFile Finish!");
                 }
                 else
                 {
@@ -1038,9 +1044,11 @@ namespace TwainLib
                 // CONTINUE
                 dt = (DateTime.Now).ToString("yyyy.MM.dd. HH:mm:ss");
                 ++dibcount;
+                // The saved page's handle is already released.
+                hbitmap = IntPtr.Zero;
 
                 // CHECK IF THIS IS THE END
-                this.RawLog("XferCount=" + pxfrEndXfer.Count.ToString());
+                this.LOG("XferCount=" + pxfrEndXfer.Count.ToString());
                 // Without the feeder only one page is taken per call. With it, the loop ends when
                 // the source reports a pending count of 0 or 0x7fff. Otherwise the next DSixfer
                 // call fetches the following page.
@@ -1065,7 +1073,7 @@ namespace TwainLib
                 if (hbitmap != IntPtr.Zero)
                 {
                     var lockmem = GlobalLock(hbitmap);
-                    GlobalFree(lockmem);
+                    GlobalFree(hbitmap);
                 }
                 TwPendingXfers pxfrEndXfer = new TwPendingXfers();
                 rc = DSpxfer(this.appid, this.srcds, TwDG.Control, TwDAT.PendingXfers, TwMSG.EndXfer, pxfrEndXfer);
