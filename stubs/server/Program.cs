@@ -8,7 +8,7 @@
  *
  * and the program's INI has Server=http://127.0.0.1:<port>/ in [GENERAL].
  *
- * Request format (written with the client, FormMain.10.cs):
+ * Request format (written with the client, FormMain.Server.cs):
  * - A POST body is multipart/form-data (CRLF lines), text fields in UTF-8. Paths ending in "/"
  *   take an id after it: the terminal id (ProgramID) or a raw disc's image id.
  * - The answer is UTF-8 text (the installer: the zip file). Status 200: done, the body is the
