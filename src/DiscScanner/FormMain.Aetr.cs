@@ -46,16 +46,16 @@ namespace DiscScanner
         private ArrayList AetrEvents(DiscDATA discdata, out DateTime end)
         {
             DateTime start = discdata.startdate.Date.AddMinutes(discdata.starttime);
-            Shaping2.EventTypes[] minutes = new Shaping2.EventTypes[1440];
-            for (int i = 0; i < 1440; i++) minutes[i] = Shaping2.EventTypes.Rest;
+            Shaping2.EventTypes[] minutes = new Shaping2.EventTypes[DAYMINUTES];
+            for (int i = 0; i < DAYMINUTES; i++) minutes[i] = Shaping2.EventTypes.Rest;
             foreach (Shaping2.Record r in discdata.records) {
-                for (int m = r.start; m < r.end; m++) minutes[(m - discdata.starttime + 1440) % 1440] = r.type;
+                for (int m = r.start; m < r.end; m++) minutes[(m - discdata.starttime + DAYMINUTES) % DAYMINUTES] = r.type;
             }
             ArrayList list = new ArrayList();
-            for (int i = 0; i < 1440; i++) {
+            for (int i = 0; i < DAYMINUTES; i++) {
                 if (i == 0 || minutes[i] != minutes[i - 1]) list.Add(new SimpleAetrEvent(start.AddMinutes(i), ClassAETR.type_of_events.three, AetrCode(minutes[i])));
             }
-            end = start.AddMinutes(1440);
+            end = start.AddMinutes(DAYMINUTES);
             return list;
         }
 
