@@ -53,7 +53,7 @@ namespace DiscScanner
             picturebox.SizeMode = PictureBoxSizeMode.StretchImage;
             // Clone gives the picture box its own copy of the bitmap, so the caller may dispose or
             // reuse the bitmap it passed in.
-            picturebox.Image = (Image)((Bitmap)(bitmap).Clone());
+            picturebox.Image = (Bitmap)bitmap.Clone();
             picturebox.MouseDown += OnMouseDownPicture;
             // The double-click handler is optional. Single-press and context-menu handling are
             // always wired.
@@ -166,13 +166,13 @@ namespace DiscScanner
         /// </summary>
         public void SetParent(Panel parent)
         {
-            picturebox.Parent = (Control)parent;
+            picturebox.Parent = parent;
 
-            label_info1.Parent = (Control)parent;
-            label_info2.Parent = (Control)parent;
-            label_number.Parent = (Control)parent;
-            progressbar.Parent = (Control)parent;
-            label_upload.Parent = (Control)parent;
+            label_info1.Parent = parent;
+            label_info2.Parent = parent;
+            label_number.Parent = parent;
+            progressbar.Parent = parent;
+            label_upload.Parent = parent;
 
             label_info1.BringToFront();
             label_info2.BringToFront();
