@@ -521,11 +521,11 @@ namespace DiscScanner
             RawLog("Program started");
             // --- On Start ---
             this.BeginInvoke(new StartApplicationCallback(OnStartApplication));
-            ((Bitmap)(object)pictureBoxFine0.Image).MakeTransparent();
-            ((Bitmap)(object)pictureBoxFine1.Image).MakeTransparent();
-            ((Bitmap)(object)pictureBoxCalcDistance1.Image).MakeTransparent();
-            ((Bitmap)(object)pictureBoxCalcDistance2.Image).MakeTransparent();
-            ((Bitmap)(object)pictureBoxCalcDistance3.Image).MakeTransparent();
+            ((Bitmap)pictureBoxFine0.Image).MakeTransparent();
+            ((Bitmap)pictureBoxFine1.Image).MakeTransparent();
+            ((Bitmap)pictureBoxCalcDistance1.Image).MakeTransparent();
+            ((Bitmap)pictureBoxCalcDistance2.Image).MakeTransparent();
+            ((Bitmap)pictureBoxCalcDistance3.Image).MakeTransparent();
             // The image panel stays hidden until Shown, so the user never sees it before its
             // children are laid out to the final size.
             panelImage.Visible = false;
