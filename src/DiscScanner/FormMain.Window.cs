@@ -294,12 +294,10 @@ namespace DiscScanner
 
                 {
                     try {
-                        const System.Net.SecurityProtocolType Tls11 = System.Net.SecurityProtocolType.Tls11;
-                        const System.Net.SecurityProtocolType Tls12 = System.Net.SecurityProtocolType.Tls12;
                         // The TLS 1.1 and 1.2 enum values only exist from .NET 4.5 on; on older
                         // runtimes the assignment throws and the runtime's default protocols stay
                         // in effect.
-                        System.Net.ServicePointManager.SecurityProtocol = Tls11 | Tls12;
+                        System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                     } catch {
                         //この環境では.NetFramework4.0未満なので機能しない
                     }
