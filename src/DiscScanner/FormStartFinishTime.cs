@@ -75,7 +75,7 @@ namespace DiscScanner
             picker.ShowUpDown = true;
             picker.Location = new Point(180, y);
             picker.Width = 108;
-            picker.Value = DateTime.Today.AddMinutes(minute % 1440);
+            picker.Value = DateTime.Today.AddMinutes(minute % Shaping2.MINUTES);
             return picker;
         }
 
@@ -83,7 +83,7 @@ namespace DiscScanner
         {
             int s = dateTimePickerStart.Value.Hour * 60 + dateTimePickerStart.Value.Minute;
             int f = dateTimePickerFinish.Value.Hour * 60 + dateTimePickerFinish.Value.Minute;
-            if (f == 0) f = 1440;
+            if (f == 0) f = Shaping2.MINUTES;
             if (f <= s) {
                 labelMessage.Text = RES.GetString(RES.WARNING_FINISH_BEFORE_START);
                 return;
