@@ -766,11 +766,10 @@ namespace csharptest
             // choose the same table.
             if(date< Brexit_inroduced)
             {
-                int int_CountryCode = CountryCode - 1;
                 // The tables are read by position, not searched. A row out of order fails this
                 // match and gives Eu561 instead of its own law. Inserting or removing a row shifts
                 // every later code.
-                if (used_law[int_CountryCode].CountryCode == CountryCode)
+                if (used_law[CountryCode - 1].CountryCode == CountryCode)
                 {
                     return used_law[CountryCode-1].used_law;
                 }
@@ -781,8 +780,7 @@ namespace csharptest
             }
             else
             {
-                int int_CountryCode = CountryCode - 1;
-                if (used_law_2021_01_01[int_CountryCode].CountryCode == CountryCode)
+                if (used_law_2021_01_01[CountryCode - 1].CountryCode == CountryCode)
                 {
                     return used_law_2021_01_01[CountryCode - 1].used_law;
                 }
