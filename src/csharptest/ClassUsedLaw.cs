@@ -726,8 +726,7 @@ namespace csharptest
                 // int.Parse uses the current culture and allows surrounding whitespace and a sign.
                 // So " 21" and "021" both give 21, while "-3" parses and is then rejected by the
                 // range check.
-                int code = int.Parse(CountryCode);
-                return Get_used_law(code, date);
+                return Get_used_law(int.Parse(CountryCode), date);
 
             }
             catch
