@@ -38,8 +38,7 @@ namespace csharptest
         {
             // The timestamp to the second makes the name unique per run, though two instances made
             // within the same second get the same name.
-            string folder = Path.GetTempPath() + "\\" + FileName.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss");
-            Wage_debug = folder + "_minmum_wage.csv";
+            Wage_debug = Path.GetTempPath() + "\\" + FileName.Trim() + DateTime.Now.ToString("yyyyMMddHHmmss") + "_minmum_wage.csv";
         }
         /// <summary>
         /// An empty name puts every debug file in the temp folder under a bare timestamp; otherwise
