@@ -66,8 +66,8 @@ namespace csharptest
                 Covid_19_FileName = dddPath + "\\_Covid_19.csv";
                 Theoretical_weeklyrest_FileName = dddPath + "\\_theoreticalweeklyrests.csv";
                 Guidance7_FileName = dddPath + "_rep_ Guidance7.csv";
-                Ferry_Rep_debug_FileName = dddPath + "_ferry_rep.csv"; ;
-                Ferry_Closed_debug_FileName = dddPath + "_ferry_closed.csv"; ;
+                Ferry_Rep_debug_FileName = dddPath + "_ferry_rep.csv";
+                Ferry_Closed_debug_FileName = dddPath + "_ferry_closed.csv";
             }
             else
             {
@@ -102,8 +102,8 @@ namespace csharptest
                 DaysFileName = dddName + "_days.csv";
                 Covid_19_FileName = dddName + "_Covid_19.csv";
                 Guidance7_FileName = dddName + "_rep_ Guidance7.csv";
-                Ferry_Rep_debug_FileName = dddName + "_ferry_rep.csv"; ;
-                Ferry_Closed_debug_FileName = dddName + "_ferry_closed.csv"; ;
+                Ferry_Rep_debug_FileName = dddName + "_ferry_rep.csv";
+                Ferry_Closed_debug_FileName = dddName + "_ferry_closed.csv";
             }
 
             CreateDebugHeaders();
@@ -310,9 +310,9 @@ namespace csharptest
                     return "weeklyrest24";
 
                 case ClassAETR.type_of_break.weeklyrest45:
-                    return "weeklyrest45"; ;
+                    return "weeklyrest45";
                 case ClassAETR.type_of_break.restwithdynamictime:
-                    return "restwithdynamictime"; ;
+                    return "restwithdynamictime";
             }
             return "";
         }
