@@ -726,8 +726,7 @@ namespace csharptest
                 // int.Parse uses the current culture and allows surrounding whitespace and a sign.
                 // So " 21" and "021" both give 21, while "-3" parses and is then rejected by the
                 // range check.
-                int code = int.Parse(CountryCode);
-                return Get_used_law(code, date);
+                return Get_used_law(int.Parse(CountryCode), date);
 
             }
             catch
@@ -766,11 +765,10 @@ namespace csharptest
             // choose the same table.
             if(date< Brexit_inroduced)
             {
-                int int_CountryCode = CountryCode - 1;
                 // The tables are read by position, not searched. A row out of order fails this
                 // match and gives Eu561 instead of its own law. Inserting or removing a row shifts
                 // every later code.
-                if (used_law[int_CountryCode].CountryCode == CountryCode)
+                if (used_law[CountryCode - 1].CountryCode == CountryCode)
                 {
                     return used_law[CountryCode-1].used_law;
                 }
@@ -781,8 +779,7 @@ namespace csharptest
             }
             else
             {
-                int int_CountryCode = CountryCode - 1;
-                if (used_law_2021_01_01[int_CountryCode].CountryCode == CountryCode)
+                if (used_law_2021_01_01[CountryCode - 1].CountryCode == CountryCode)
                 {
                     return used_law_2021_01_01[CountryCode - 1].used_law;
                 }
