@@ -147,7 +147,7 @@ namespace TwainLib
                 // Capability items follow the 6-byte TW_ARRAY header (a 2-byte item type and a
                 // 4-byte count). Each capability id is a 16-bit value, which is why the items are
                 // copied as shorts.
-                Marshal.Copy(new IntPtr(((IntPtr)zero).ToInt32() + 6), capBuf, 0, (int)capArray.NumItems);
+                Marshal.Copy(new IntPtr(((IntPtr)zero).ToInt32() + 6), capBuf, 0, capArray.NumItems);
                 GlobalFree(capsPtr.Handle);
                 for (int index = 0; index < capArray.NumItems; ++index)
                 {
