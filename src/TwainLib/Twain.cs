@@ -57,7 +57,7 @@ namespace TwainLib
             this.appid.ProtocolMajor = 1;
             this.appid.ProtocolMinor = 9;
             // Declares the control and image data groups.
-            this.appid.SupportedGroups = (1 | 2);
+            this.appid.SupportedGroups = (int)(TwDG.Control | TwDG.Image);
             this.appid.Manufacturer = "";
             this.appid.ProductFamily = "";
             this.appid.ProductName = "";
