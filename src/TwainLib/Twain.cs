@@ -174,25 +174,25 @@ namespace TwainLib
             bool bDP = false;
 
             // Get Current Feeder Enabled
-            TwCapability capsPtr4098 = new TwCapability(TwCap.FeederEnabled);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4098);
+            TwCapability capsFeederEnabled = new TwCapability(TwCap.FeederEnabled);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsFeederEnabled);
             if (rc == TwRC.Success)
             {
                 // The feeder counts as present only when its current value can be read. Every
                 // later feeder-dependent setting is keyed on this.
                 bADF = true;
                 TwOneValue fe = new TwOneValue();
-                zero = GlobalLock(capsPtr4098.Handle);
+                zero = GlobalLock(capsFeederEnabled.Handle);
                 Marshal.PtrToStructure(zero, fe);
-                GlobalFree(capsPtr4098.Handle);
+                GlobalFree(capsFeederEnabled.Handle);
                 bADFCurr = fe.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + fe.Item.ToString());
             }
             else
             {
-                TwStatus twstatusGet4098 = new TwStatus();
-                DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatusGet4098);
-                this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + this.TwCCToString(twstatusGet4098.ConditionCode));
+                TwStatus twstatusGetFeederEnabled = new TwStatus();
+                DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatusGetFeederEnabled);
+                this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + this.TwCCToString(twstatusGetFeederEnabled.ConditionCode));
             }
 
             // bDP stays false when AutoFeed cannot be read, and then AutoFeed is set to true below
@@ -200,28 +200,28 @@ namespace TwainLib
             if (bADF)
             {
                 // Get Current Auto Feed
-                TwCapability capsPtr4103 = new TwCapability(TwCap.AutoFeed);
-                rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4103);
+                TwCapability capsAutoFeed = new TwCapability(TwCap.AutoFeed);
+                rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsAutoFeed);
                 if (rc == TwRC.Success)
                 {
                     TwOneValue af = new TwOneValue();
-                    zero = GlobalLock(capsPtr4103.Handle);
+                    zero = GlobalLock(capsAutoFeed.Handle);
                     Marshal.PtrToStructure(zero, af);
-                    GlobalFree(capsPtr4103.Handle);
+                    GlobalFree(capsAutoFeed.Handle);
                     bDP = af.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.AutoFeed) + ": " + af.Item.ToString());
                 }
             }
 
             // Get Current Duplex
-            TwCapability capsPtr4114 = new TwCapability(TwCap.Duplex);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4114);
+            TwCapability capsDuplex = new TwCapability(TwCap.Duplex);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsDuplex);
             if (rc == TwRC.Success)
             {
                 TwOneValue de = new TwOneValue();
-                zero = GlobalLock(capsPtr4114.Handle);
+                zero = GlobalLock(capsDuplex.Handle);
                 Marshal.PtrToStructure(zero, de);
-                GlobalFree(capsPtr4114.Handle);
+                GlobalFree(capsDuplex.Handle);
                 bDUPLEX = de.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.Duplex) + ": " + de.Item.ToString());
             }
