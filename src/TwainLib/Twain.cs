@@ -171,7 +171,7 @@ namespace TwainLib
             bool bADFCurr = false;
             bool bDUPLEX = false;
             bool bDUPLEXCurr = false;
-            bool bDP = false;
+            bool bAutoFeedCurr = false;
 
             // Get Current Feeder Enabled
             TwCapability capsFeederEnabled = new TwCapability(TwCap.FeederEnabled);
@@ -195,8 +195,8 @@ namespace TwainLib
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + this.TwCCToString(twstatusGetFeederEnabled.ConditionCode));
             }
 
-            // bDP stays false when AutoFeed cannot be read, and then AutoFeed is set to true below
-            // anyway.
+            // bAutoFeedCurr stays false when AutoFeed cannot be read, and then AutoFeed is set to true
+            // below anyway.
             if (bADF)
             {
                 // Get Current Auto Feed
@@ -208,7 +208,7 @@ namespace TwainLib
                     zero = GlobalLock(capsAutoFeed.Handle);
                     Marshal.PtrToStructure(zero, af);
                     GlobalFree(capsAutoFeed.Handle);
-                    bDP = af.Item == 1;
+                    bAutoFeedCurr = af.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.AutoFeed) + ": " + af.Item.ToString());
                 }
             }
@@ -321,10 +321,10 @@ namespace TwainLib
 
             if (ADF)
             {
-                if (!bDP)
+                if (!bAutoFeedCurr)
                 {
-                    TwCapability capsSetAC = new TwCapability(TwCap.AutoFeed, true);
-                    rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsSetAC);
+                    TwCapability capsSetAF = new TwCapability(TwCap.AutoFeed, true);
+                    rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsSetAF);
                     if (rc != TwRC.Success)
                     {
                         TwStatus twstatusSetAF = new TwStatus();
