@@ -484,20 +484,20 @@ namespace TwainLib
             }
 
             // Set Transfer Count
-            short TwFL = 1;
+            short xferCount = 1;
             // 1 asks for a single page from the flatbed. -1 asks for as many pages as the feeder
             // holds.
             if (ADF)
             {
-                TwFL = -1;
+                xferCount = -1;
             }
-            TwCapability capsXferSourceType = new TwCapability(TwCap.XferCount, TwFL);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsXferSourceType);
+            TwCapability capsXferCount = new TwCapability(TwCap.XferCount, xferCount);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsXferCount);
             if (rc != TwRC.Success)
             {
                 TwStatus twstatus = new TwStatus();
                 DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatus);
-                this.LOG("TwDAT.Capability, TwMSG.Set=[" + TwFL.ToString() + "] FAIL: " + this.TwCCToString(twstatus.ConditionCode));
+                this.LOG("TwDAT.Capability, TwMSG.Set=[" + xferCount.ToString() + "] FAIL: " + this.TwCCToString(twstatus.ConditionCode));
                 // The transfer count is the only setting whose failure aborts the acquire. Every
                 // other failed setting is only logged.
                 this.CloseSrc();
@@ -505,7 +505,7 @@ namespace TwainLib
             }
             else
             {
-                this.LOG("TwDAT.Capability, TwMSG.Set=[" + TwFL.ToString() + "] SUCCESS");
+                this.LOG("TwDAT.Capability, TwMSG.Set=[" + xferCount.ToString() + "] SUCCESS");
             }
 
             // Set Default Picture Configuration
