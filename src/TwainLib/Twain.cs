@@ -105,7 +105,7 @@ namespace TwainLib
         /// </summary>
         public bool Acquire(bool ShowUserInterface, bool ShowIndicator, bool ResetAllCap, ref bool ADF, ref bool DUPLEX, ref bool MERGE, ref bool OVERSCAN, ref bool DETECTPAGESIZE)
         {
-            nint zero;
+            nint lockmem;
 
             this.LOG("TwainLib.Acquire Start");
 
@@ -141,13 +141,13 @@ namespace TwainLib
                 TwArray capArray = new TwArray();
                 // The source allocates the container handle. It is read once and then released
                 // with GlobalFree, so it must not be touched again after this block.
-                zero = GlobalLock(capsPtr.Handle);
-                Marshal.PtrToStructure(zero, capArray);
+                lockmem = GlobalLock(capsPtr.Handle);
+                Marshal.PtrToStructure(lockmem, capArray);
                 short[] capBuf = new short[capArray.NumItems];
                 // Capability items follow the 6-byte TW_ARRAY header (a 2-byte item type and a
                 // 4-byte count). Each capability id is a 16-bit value, which is why the items are
                 // copied as shorts.
-                Marshal.Copy(new IntPtr(((IntPtr)zero).ToInt32() + 6), capBuf, 0, capArray.NumItems);
+                Marshal.Copy(new IntPtr(((IntPtr)lockmem).ToInt32() + 6), capBuf, 0, capArray.NumItems);
                 GlobalFree(capsPtr.Handle);
                 for (int index = 0; index < capArray.NumItems; ++index)
                 {
@@ -182,8 +182,8 @@ namespace TwainLib
                 // later feeder-dependent setting is keyed on this.
                 bADF = true;
                 TwOneValue fe = new TwOneValue();
-                zero = GlobalLock(capsFeederEnabled.Handle);
-                Marshal.PtrToStructure(zero, fe);
+                lockmem = GlobalLock(capsFeederEnabled.Handle);
+                Marshal.PtrToStructure(lockmem, fe);
                 GlobalFree(capsFeederEnabled.Handle);
                 bADFCurr = fe.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + fe.Item.ToString());
@@ -205,8 +205,8 @@ namespace TwainLib
                 if (rc == TwRC.Success)
                 {
                     TwOneValue af = new TwOneValue();
-                    zero = GlobalLock(capsAutoFeed.Handle);
-                    Marshal.PtrToStructure(zero, af);
+                    lockmem = GlobalLock(capsAutoFeed.Handle);
+                    Marshal.PtrToStructure(lockmem, af);
                     GlobalFree(capsAutoFeed.Handle);
                     bAutoFeedCurr = af.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.AutoFeed) + ": " + af.Item.ToString());
@@ -219,8 +219,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue de = new TwOneValue();
-                zero = GlobalLock(capsDuplex.Handle);
-                Marshal.PtrToStructure(zero, de);
+                lockmem = GlobalLock(capsDuplex.Handle);
+                Marshal.PtrToStructure(lockmem, de);
                 GlobalFree(capsDuplex.Handle);
                 bDUPLEX = de.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.Duplex) + ": " + de.Item.ToString());
@@ -232,8 +232,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsUnits.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsUnits.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsUnits.Handle);
                 // Only the low 16 bits are logged, which is where the 16-bit unit code sits.
                 this.LOG("GET CURR " + this.CapToString(capsUnits.Cap) + ": " + this.UnitToString((short)(ow.Item & 0xffff)));
@@ -245,8 +245,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsPhysicalWidth.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsPhysicalWidth.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsPhysicalWidth.Handle);
                 // Only the low 16 bits of the physical size are logged.
                 this.LOG("GET CURR " + this.CapToString(capsPhysicalWidth.Cap) + ": " + (ow.Item & 0xffff).ToString());
@@ -258,8 +258,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsPhysicalHeight.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsPhysicalHeight.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsPhysicalHeight.Handle);
                 this.LOG("GET CURR " + this.CapToString(capsPhysicalHeight.Cap) + ": " + (ow.Item & 0xffff).ToString());
             }
@@ -272,8 +272,8 @@ namespace TwainLib
                 if (rc == TwRC.Success)
                 {
                     TwOneValue im = new TwOneValue();
-                    zero = GlobalLock(capsDuplexEnabled.Handle);
-                    Marshal.PtrToStructure(zero, im);
+                    lockmem = GlobalLock(capsDuplexEnabled.Handle);
+                    Marshal.PtrToStructure(lockmem, im);
                     GlobalFree(capsDuplexEnabled.Handle);
                     bDUPLEXCurr = im.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.DuplexEnabled) + ": " + im.Item.ToString());
@@ -868,8 +868,8 @@ namespace TwainLib
                 return false;
             }
 
-            nint zero = GlobalLock(capsPtr.Handle);
-            Marshal.PtrToStructure(zero, ov);
+            nint lockmem = GlobalLock(capsPtr.Handle);
+            Marshal.PtrToStructure(lockmem, ov);
             GlobalFree(capsPtr.Handle);
 
             // A value of 1 means TRUE.
