@@ -57,7 +57,7 @@ namespace TwainLib
             this.appid.ProtocolMajor = 1;
             this.appid.ProtocolMinor = 9;
             // Declares the control and image data groups.
-            this.appid.SupportedGroups = (1 | 2);
+            this.appid.SupportedGroups = (int)(TwDG.Control | TwDG.Image);
             this.appid.Manufacturer = "";
             this.appid.ProductFamily = "";
             this.appid.ProductName = "";
@@ -105,7 +105,7 @@ namespace TwainLib
         /// </summary>
         public bool Acquire(bool ShowUserInterface, bool ShowIndicator, bool ResetAllCap, ref bool ADF, ref bool DUPLEX, ref bool MERGE, ref bool OVERSCAN, ref bool DETECTPAGESIZE)
         {
-            nint zero;
+            nint lockmem;
 
             this.LOG("TwainLib.Acquire Start");
 
@@ -141,13 +141,13 @@ namespace TwainLib
                 TwArray capArray = new TwArray();
                 // The source allocates the container handle. It is read once and then released
                 // with GlobalFree, so it must not be touched again after this block.
-                zero = GlobalLock(capsPtr.Handle);
-                Marshal.PtrToStructure(zero, capArray);
+                lockmem = GlobalLock(capsPtr.Handle);
+                Marshal.PtrToStructure(lockmem, capArray);
                 short[] capBuf = new short[capArray.NumItems];
                 // Capability items follow the 6-byte TW_ARRAY header (a 2-byte item type and a
                 // 4-byte count). Each capability id is a 16-bit value, which is why the items are
                 // copied as shorts.
-                Marshal.Copy(new IntPtr(((IntPtr)zero).ToInt32() + 6), capBuf, 0, (int)capArray.NumItems);
+                Marshal.Copy(new IntPtr(((IntPtr)lockmem).ToInt32() + 6), capBuf, 0, capArray.NumItems);
                 GlobalFree(capsPtr.Handle);
                 for (int index = 0; index < capArray.NumItems; ++index)
                 {
@@ -171,57 +171,57 @@ namespace TwainLib
             bool bADFCurr = false;
             bool bDUPLEX = false;
             bool bDUPLEXCurr = false;
-            bool bDP = false;
+            bool bAutoFeedCurr = false;
 
             // Get Current Feeder Enabled
-            TwCapability capsPtr4098 = new TwCapability(TwCap.FeederEnabled);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4098);
+            TwCapability capsFeederEnabled = new TwCapability(TwCap.FeederEnabled);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsFeederEnabled);
             if (rc == TwRC.Success)
             {
                 // The feeder counts as present only when its current value can be read. Every
                 // later feeder-dependent setting is keyed on this.
                 bADF = true;
                 TwOneValue fe = new TwOneValue();
-                zero = GlobalLock(capsPtr4098.Handle);
-                Marshal.PtrToStructure(zero, fe);
-                GlobalFree(capsPtr4098.Handle);
+                lockmem = GlobalLock(capsFeederEnabled.Handle);
+                Marshal.PtrToStructure(lockmem, fe);
+                GlobalFree(capsFeederEnabled.Handle);
                 bADFCurr = fe.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + fe.Item.ToString());
             }
             else
             {
-                TwStatus twstatusGet4098 = new TwStatus();
-                DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatusGet4098);
-                this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + this.TwCCToString(twstatusGet4098.ConditionCode));
+                TwStatus twstatusGetFeederEnabled = new TwStatus();
+                DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatusGetFeederEnabled);
+                this.LOG("GET CURR " + this.CapToString((short)TwCap.FeederEnabled) + ": " + this.TwCCToString(twstatusGetFeederEnabled.ConditionCode));
             }
 
-            // bDP stays false when AutoFeed cannot be read, and then AutoFeed is set to true below
-            // anyway.
+            // bAutoFeedCurr stays false when AutoFeed cannot be read, and then AutoFeed is set to true
+            // below anyway.
             if (bADF)
             {
                 // Get Current Auto Feed
-                TwCapability capsPtr4103 = new TwCapability(TwCap.AutoFeed);
-                rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4103);
+                TwCapability capsAutoFeed = new TwCapability(TwCap.AutoFeed);
+                rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsAutoFeed);
                 if (rc == TwRC.Success)
                 {
                     TwOneValue af = new TwOneValue();
-                    zero = GlobalLock(capsPtr4103.Handle);
-                    Marshal.PtrToStructure(zero, af);
-                    GlobalFree(capsPtr4103.Handle);
-                    bDP = af.Item == 1;
+                    lockmem = GlobalLock(capsAutoFeed.Handle);
+                    Marshal.PtrToStructure(lockmem, af);
+                    GlobalFree(capsAutoFeed.Handle);
+                    bAutoFeedCurr = af.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.AutoFeed) + ": " + af.Item.ToString());
                 }
             }
 
             // Get Current Duplex
-            TwCapability capsPtr4114 = new TwCapability(TwCap.Duplex);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsPtr4114);
+            TwCapability capsDuplex = new TwCapability(TwCap.Duplex);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.GetCurrent, capsDuplex);
             if (rc == TwRC.Success)
             {
                 TwOneValue de = new TwOneValue();
-                zero = GlobalLock(capsPtr4114.Handle);
-                Marshal.PtrToStructure(zero, de);
-                GlobalFree(capsPtr4114.Handle);
+                lockmem = GlobalLock(capsDuplex.Handle);
+                Marshal.PtrToStructure(lockmem, de);
+                GlobalFree(capsDuplex.Handle);
                 bDUPLEX = de.Item == 1;
                 this.LOG("GET CURR " + this.CapToString((short)TwCap.Duplex) + ": " + de.Item.ToString());
             }
@@ -232,8 +232,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsUnits.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsUnits.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsUnits.Handle);
                 // Only the low 16 bits are logged, which is where the 16-bit unit code sits.
                 this.LOG("GET CURR " + this.CapToString(capsUnits.Cap) + ": " + this.UnitToString((short)(ow.Item & 0xffff)));
@@ -245,8 +245,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsPhysicalWidth.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsPhysicalWidth.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsPhysicalWidth.Handle);
                 // Only the low 16 bits of the physical size are logged.
                 this.LOG("GET CURR " + this.CapToString(capsPhysicalWidth.Cap) + ": " + (ow.Item & 0xffff).ToString());
@@ -258,8 +258,8 @@ namespace TwainLib
             if (rc == TwRC.Success)
             {
                 TwOneValue ow = new TwOneValue();
-                zero = GlobalLock(capsPhysicalHeight.Handle);
-                Marshal.PtrToStructure(zero, ow);
+                lockmem = GlobalLock(capsPhysicalHeight.Handle);
+                Marshal.PtrToStructure(lockmem, ow);
                 GlobalFree(capsPhysicalHeight.Handle);
                 this.LOG("GET CURR " + this.CapToString(capsPhysicalHeight.Cap) + ": " + (ow.Item & 0xffff).ToString());
             }
@@ -272,8 +272,8 @@ namespace TwainLib
                 if (rc == TwRC.Success)
                 {
                     TwOneValue im = new TwOneValue();
-                    zero = GlobalLock(capsDuplexEnabled.Handle);
-                    Marshal.PtrToStructure(zero, im);
+                    lockmem = GlobalLock(capsDuplexEnabled.Handle);
+                    Marshal.PtrToStructure(lockmem, im);
                     GlobalFree(capsDuplexEnabled.Handle);
                     bDUPLEXCurr = im.Item == 1;
                     this.LOG("GET CURR " + this.CapToString((short)TwCap.DuplexEnabled) + ": " + im.Item.ToString());
@@ -321,10 +321,10 @@ namespace TwainLib
 
             if (ADF)
             {
-                if (!bDP)
+                if (!bAutoFeedCurr)
                 {
-                    TwCapability capsSetAC = new TwCapability(TwCap.AutoFeed, true);
-                    rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsSetAC);
+                    TwCapability capsSetAF = new TwCapability(TwCap.AutoFeed, true);
+                    rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsSetAF);
                     if (rc != TwRC.Success)
                     {
                         TwStatus twstatusSetAF = new TwStatus();
@@ -484,20 +484,20 @@ namespace TwainLib
             }
 
             // Set Transfer Count
-            short TwFL = 1;
+            short xferCount = 1;
             // 1 asks for a single page from the flatbed. -1 asks for as many pages as the feeder
             // holds.
             if (ADF)
             {
-                TwFL = -1;
+                xferCount = -1;
             }
-            TwCapability capsXferSourceType = new TwCapability(TwCap.XferCount, TwFL);
-            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsXferSourceType);
+            TwCapability capsXferCount = new TwCapability(TwCap.XferCount, xferCount);
+            rc = DScap(this.appid, this.srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capsXferCount);
             if (rc != TwRC.Success)
             {
                 TwStatus twstatus = new TwStatus();
                 DSstatus(this.appid, this.srcds, TwDG.Control, TwDAT.Status, TwMSG.Get, twstatus);
-                this.LOG("TwDAT.Capability, TwMSG.Set=[" + TwFL.ToString() + "] FAIL: " + this.TwCCToString(twstatus.ConditionCode));
+                this.LOG("TwDAT.Capability, TwMSG.Set=[" + xferCount.ToString() + "] FAIL: " + this.TwCCToString(twstatus.ConditionCode));
                 // The transfer count is the only setting whose failure aborts the acquire. Every
                 // other failed setting is only logged.
                 this.CloseSrc();
@@ -505,7 +505,7 @@ namespace TwainLib
             }
             else
             {
-                this.LOG("TwDAT.Capability, TwMSG.Set=[" + TwFL.ToString() + "] SUCCESS");
+                this.LOG("TwDAT.Capability, TwMSG.Set=[" + xferCount.ToString() + "] SUCCESS");
             }
 
             // Set Default Picture Configuration
@@ -868,8 +868,8 @@ namespace TwainLib
                 return false;
             }
 
-            nint zero = GlobalLock(capsPtr.Handle);
-            Marshal.PtrToStructure(zero, ov);
+            nint lockmem = GlobalLock(capsPtr.Handle);
+            Marshal.PtrToStructure(lockmem, ov);
             GlobalFree(capsPtr.Handle);
 
             // A value of 1 means TRUE.
