@@ -55,9 +55,9 @@ namespace csharptest
                     }
 		            // Keeps at least one point so that the read of the last element below always
 		            // has something to read.
-		            while (StartStopList.Count > (int) numdel && StartStopList.Count > 1)
+		            while (StartStopList.Count > numdel && StartStopList.Count > 1)
 			            StartStopList.RemoveAt(StartStopList.Count-1);
-		            while (StartStopList.Count > (int) 0 && (((start_stop_points)StartStopList[StartStopList.Count - 1]).event_code == type_of_event_code.eof_day || ((start_stop_points)StartStopList[StartStopList.Count-1]).event_code ==type_of_event_code.eof_month || ((start_stop_points)StartStopList[StartStopList.Count-1]).event_code ==type_of_event_code.eof_week
+		            while (StartStopList.Count > 0 && (((start_stop_points)StartStopList[StartStopList.Count - 1]).event_code == type_of_event_code.eof_day || ((start_stop_points)StartStopList[StartStopList.Count-1]).event_code ==type_of_event_code.eof_month || ((start_stop_points)StartStopList[StartStopList.Count-1]).event_code ==type_of_event_code.eof_week
                             || ((start_stop_points)StartStopList[StartStopList.Count - 1]).event_code == type_of_event_code.rest || ((start_stop_points)StartStopList[StartStopList.Count - 1]).event_code == type_of_event_code.d_break
                             || ((start_stop_points)StartStopList[StartStopList.Count - 1]).event_code == type_of_event_code.place_change_vehicle))
 			            StartStopList.RemoveAt(StartStopList.Count-1);
@@ -68,7 +68,7 @@ namespace csharptest
                     // valid, and line 1 is never cleared.
                     if (closed_day.actual_line > 0)
                     {
-                        int line = (int)closed_day.actual_line - 1;
+                        int line = closed_day.actual_line - 1;
                         while (line > 1 && (closed_day.closed[line].join_events > events.NoEventsLine ||
                             closed_day.closed[line].join_events < 0) )
                         {
@@ -194,7 +194,7 @@ namespace csharptest
 
                     events = (start_stop_points)StartStopList[StartStopList.Count - 1];
                     ClearFines();
-			        int line = (int) closed_day.actual_line - 1;
+			        int line = closed_day.actual_line - 1;
 			        // An index below zero wraps to 9999, and lines marked end of week are skipped.
 			        if (line < 0) line = 9999;
 			        while (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
@@ -215,7 +215,7 @@ namespace csharptest
                             line--;
                             if (line < 0) line = 9999;
                         }
-                        closed_day.actual_line = (int)line + 1;
+                        closed_day.actual_line = line + 1;
                         if (closed_day.actual_line >= deep_closed) closed_day.actual_line = 0;
                     }
 
@@ -305,7 +305,7 @@ namespace csharptest
 					        events.last_event_code=events.event_code;
 					        events.start_event = events.date;
 					        events.start_main = events.date;
-					        int line = (int) closed_day.actual_line - 1;
+					        int line = closed_day.actual_line - 1;
 					        if (line < 0) line = 9999;
 					        while (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
 					        {
@@ -322,7 +322,7 @@ namespace csharptest
                                     line--;
                                     if (line < 0) line = 9999;
                                 }
-                                closed_day.actual_line = (int)line + 1;
+                                closed_day.actual_line = line + 1;
                                 if (closed_day.actual_line >= deep_closed) closed_day.actual_line = 0;
                             }
 
@@ -399,7 +399,7 @@ namespace csharptest
 				        }
 				        ArrayList addtolist=new ArrayList();
 				        for (int i = cnt ; i < dddEventList.Count ; i++)
-					        addtolist.Add((ddd_record)dddEventList[i]);
+					        addtolist.Add(dddEventList[i]);
 				        for (int i = 0 ; i < addtolist.Count ; i++)
 				        {
 					        ddd = (ddd_record)addtolist[i];
@@ -506,7 +506,7 @@ namespace csharptest
 		        }
 
                 events.Ferry_statement = false;
-		        int line1 = (int) closed_day.actual_line - 1;
+		        int line1 = closed_day.actual_line - 1;
 		        if (line1 < 0) line1 = 9999;
 		        while (closed_day.closed[line1].type_of_res_of_day == type_of_rest.eof_week)
 		        {
@@ -529,7 +529,7 @@ namespace csharptest
 		        if (e_cnt>= dddEventForFerryList.Count) return false;
                 for (int f = e_cnt; f < dddEventForFerryList.Count; f++)
                 {
-                    d1.Add((ddd_record)dddEventForFerryList[f]);
+                    d1.Add(dddEventForFerryList[f]);
                 }
 
                 if (d1.Count < 1) return (false);
@@ -587,14 +587,14 @@ namespace csharptest
 		        for (int f = cnt1; f < dddEventForFerryList.Count; f++)
 		        {
 			        if (((ddd_record)dddEventForFerryList[f]).dddEventTime>events.date)
-			        d1.Add((ddd_record)dddEventForFerryList[f]);
+			        d1.Add(dddEventForFerryList[f]);
 		        }
 
 		        if (d1.Count < 1) return (false);
 
 		        ckl = 0;
 
-		        int line11 = (int) closed_day.actual_line - 1;
+		        int line11 = closed_day.actual_line - 1;
 		        if (line11 < 0) line11 = 9999;
 		         // Closed-day lines that join points beyond the current one, or that mark an end
 		         // of week, are cleared so that rest_events writes the day afresh.
@@ -605,7 +605,7 @@ namespace csharptest
 			        if (line11 < 0) line11 = 9999;
 		        }
 
-                closed_day.actual_line = (int)line11 + 1;
+                closed_day.actual_line = line11 + 1;
                 if (closed_day.actual_line >= deep_closed) closed_day.actual_line = 0;
 
 
