@@ -499,8 +499,7 @@ namespace csharptest
 				        // at index 0.
 				        if (last_count <StartStopList.Count && last_count == 0)
 				        {
-                            start_stop_points xxx = (start_stop_points)StartStopList[last_count];
-					        mainstart = xxx.start_main;
+					        mainstart = ((start_stop_points)StartStopList[last_count]).start_main;
 				        }
 			        }
 		        }
