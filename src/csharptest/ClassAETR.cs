@@ -748,7 +748,6 @@ namespace csharptest
 		        // takes the forced branch at once.
 		        events.no_ferry_interrupt = 6;
 		        events.Ferry_statement = false;
-                events.Ferry_statement = false;
 		        ProhibitCloseDay = false;
 		        return (true);
 	        }
