@@ -14,13 +14,13 @@ namespace csharptest
         {                   
             for (int i = 0; i < StartStopList.Count; ++i)
             {
-                bool bPostponeenabled85F = false;
+                bool bPostponeenabled = false;
 
                 if (i > 0)
                 {
                     // Postponement is read from the previous event (i - 1), so the first event can
                     // never be moved onto a postponed bus rest.
-                    bPostponeenabled85F = ((start_stop_points)StartStopList[i - 1]).BusPostponeenabled && ((start_stop_points)StartStopList[i - 1]).occasionalPassengerService == LoadTypes.Passengers;
+                    bPostponeenabled = ((start_stop_points)StartStopList[i - 1]).BusPostponeenabled && ((start_stop_points)StartStopList[i - 1]).occasionalPassengerService == LoadTypes.Passengers;
                 }
 
                 start_stop_points p_or = (start_stop_points)StartStopList[i];
@@ -29,7 +29,7 @@ namespace csharptest
                 // means there is nothing to offset, so the event is skipped.
                 if (p_or.fine_weeklyrest_reduced + p_or.fine_weeklyrest_normal + p_or.fine_bus_weeklyrest + p_or.fine_weeklyrest_start_over_144 > 0)
                 {
-                    if (bPostponeenabled85F)
+                    if (bPostponeenabled)
                     {
                         // Tolerance in seconds for the 288-hour limit. It is derived from the
                         // current fine total, and one minute less makes it a strict bound.
@@ -114,29 +114,29 @@ namespace csharptest
                                 // Span in whole seconds between the two weekly rests. For example,
                                 // 300 h gives 1,080,000, which is then compared with
                                 // d_weekly_rest_busz_max plus the tolerance.
-                                int Dav_result_result_2 = (int)End_of_split_weeklyrest.Subtract(Start_of_split_weeklyrest).TotalSeconds;
+                                int span = (int)End_of_split_weeklyrest.Subtract(Start_of_split_weeklyrest).TotalSeconds;
 
-                                if (Dav_result_result_2 <= d_weekly_rest_busz_max + limit_1152_fine)
+                                if (span <= d_weekly_rest_busz_max + limit_1152_fine)
                                 {
-                                    start_stop_points p_or_1_94 = (start_stop_points)StartStopList[closed_day.closed[closed_day_pointer].join_events];
+                                    start_stop_points p_closing = (start_stop_points)StartStopList[closed_day.closed[closed_day_pointer].join_events];
 
-                                    int int_p_available_time = ((start_stop_points)StartStopList[closed_day.closed[closed_day_pointer].join_events]).availability_time;
+                                    int available_time = ((start_stop_points)StartStopList[closed_day.closed[closed_day_pointer].join_events]).availability_time;
 
                                     // The bus fines are worked out only when the later rest left
                                     // more availability time than the limit_24 threshold.
-                                    if (int_p_available_time > limit_24)
+                                    if (available_time > limit_24)
                                     {
                                         // Fine for the time by which the span exceeds
                                         // d_weekly_rest_busz_max. It is computed with the fine
                                         // rules in force when the span started.
-                                        int num = FINE.calc_fine_bus_weeklyrest_start_over_288(Dav_result_result_2 - d_weekly_rest_busz_max, closed_day.closed[closed_day_pointer].join_events, StartStopList, closed_day, closed_day_pointer,set_type_of_Fine_modification(Start_of_split_weeklyrest));
+                                        int fine_over_288 = FINE.calc_fine_bus_weeklyrest_start_over_288(span - d_weekly_rest_busz_max, closed_day.closed[closed_day_pointer].join_events, StartStopList, closed_day, closed_day_pointer,set_type_of_Fine_modification(Start_of_split_weeklyrest));
 
-                                        int int_fine_bus_weeklyrest_ = FINE.calc_fine_bus_weeklyrest(int_p_available_time, closed_day.closed[closed_day_pointer].join_events, StartStopList, closed_day, closed_day_pointer, set_type_of_Fine_modification(Start_of_split_weeklyrest));
+                                        int fine_bus = FINE.calc_fine_bus_weeklyrest(available_time, closed_day.closed[closed_day_pointer].join_events, StartStopList, closed_day, closed_day_pointer, set_type_of_Fine_modification(Start_of_split_weeklyrest));
 
                                         // The fines are moved only if the existing total is
                                         // strictly greater than the new bus fines. On a tie
                                         // everything stays as it is.
-                                        if (p_or.fine_weeklyrest_reduced + p_or.fine_weeklyrest_normal + p_or.fine_bus_weeklyrest + p_or.fine_weeklyrest_start_over_144 > num + int_fine_bus_weeklyrest_)
+                                        if (p_or.fine_weeklyrest_reduced + p_or.fine_weeklyrest_normal + p_or.fine_bus_weeklyrest + p_or.fine_weeklyrest_start_over_144 > fine_over_288 + fine_bus)
                                         {
                                             // All four weekly-rest fines on event i are cleared
                                             // together, because their sum was what was being
@@ -151,38 +151,38 @@ namespace csharptest
                                             {
                                                 closed_day.closed[szint].compensated_week = 0;
 
-                                                int int_object_9 = closed_day.closed[szint].compensated_time;
+                                                int returned_time = closed_day.closed[szint].compensated_time;
 
                                                 closed_day.closed[szint].compensated_time = 0;
 
-                                                DateTime x50 = closed_day.closed[szint].join;
+                                                DateTime old_join = closed_day.closed[szint].join;
 
                                                 // new DateTime(0L) is the "no join" marker. It is
                                                 // also what the end_rest search below matches
                                                 // against.
                                                 closed_day.closed[szint].join = new DateTime(0L);
 
-                                                int num_2 = closed_day_pointer;
+                                                int donor = closed_day_pointer;
 
                                                 // Searches forward from the closing rest for the
                                                 // record whose end_rest equals the saved join.
                                                 // Reaching index 0 is treated as "not found".
-                                                while (closed_day.closed[num_2].end_rest != x50 && num_2 != 0)
+                                                while (closed_day.closed[donor].end_rest != old_join && donor != 0)
                                                 {
-                                                    num_2++;
-                                                    if (num_2 >= deep_closed)
+                                                    donor++;
+                                                    if (donor >= deep_closed)
                                                     {
-                                                        num_2 = 0;
+                                                        donor = 0;
                                                     }
                                                 }
-                                                if (num_2 != 0)
+                                                if (donor != 0)
                                                 {
-                                                    closed_day.closed[num_2].compensated_time -= int_object_9;
-                                                    closed_day.closed[num_2].compensation_time += int_object_9;
+                                                    closed_day.closed[donor].compensated_time -= returned_time;
+                                                    closed_day.closed[donor].compensation_time += returned_time;
 
-                                                    if (closed_day.closed[num_2].compensated_time == 0)
+                                                    if (closed_day.closed[donor].compensated_time == 0)
                                                     {
-                                                        closed_day.closed[num_2].join = new DateTime(0L);
+                                                        closed_day.closed[donor].join = new DateTime(0L);
                                                     }
                                                 }
                                             }
@@ -199,15 +199,15 @@ namespace csharptest
                                             // actual_dt 40 h, base 11 h and compensated 0 give 29
                                             // h of spare time.
                                             closed_day.closed[szint].compensation_time = closed_day.closed[szint].actual_dt - closed_day.closed[szint].base_of_compensation - closed_day.closed[szint].compensated_time;
-                                            p_or_1_94.fine_bus_weeklyrest_start_over_288 = num;
-                                            p_or_1_94.fine_bus_weeklyrest = int_fine_bus_weeklyrest_;
+                                            p_closing.fine_bus_weeklyrest_start_over_288 = fine_over_288;
+                                            p_closing.fine_bus_weeklyrest = fine_bus;
                                             // The closing weekly rest now carries the postponed
                                             // bus rest and the moved fines. no_week_start2 is
                                             // aligned so later week checks count it in its own
                                             // week.
                                             closed_day.closed[closed_day_pointer].postponed_bus_weekleyrest = true;
 
-                                            closed_day.closed[closed_day_pointer].sum_postponed_bus_weekleyrest = p_or_1_94.availability_time;
+                                            closed_day.closed[closed_day_pointer].sum_postponed_bus_weekleyrest = p_closing.availability_time;
                                             closed_day.closed[closed_day_pointer].no_week_start2 = closed_day.closed[closed_day_pointer].no_week_start;
                                         }
                                     }
@@ -222,21 +222,21 @@ namespace csharptest
                 // so the same break is not fined twice.
                 if (p_or.fine_break3h > 0 && p_or.continuously_driving < 0)
                 {
-                    int int_NoEventsLine = p_or.NoEventsLine;
+                    int next_driving = p_or.NoEventsLine;
 
-                    while (int_NoEventsLine < StartStopList.Count)
+                    while (next_driving < StartStopList.Count)
                     {
-                        if (((start_stop_points)StartStopList[int_NoEventsLine]).continuously_driving > 0)
+                        if (((start_stop_points)StartStopList[next_driving]).continuously_driving > 0)
                         {
                             break;
                         }
-                        int_NoEventsLine++;
+                        next_driving++;
                     }
 
                     // If no later driving event exists, nothing is cleared.
-                    if (int_NoEventsLine < StartStopList.Count)
+                    if (next_driving < StartStopList.Count)
                     {
-                        ((start_stop_points)StartStopList[int_NoEventsLine]).fine_break = 0;
+                        ((start_stop_points)StartStopList[next_driving]).fine_break = 0;
                     }
                 }
             }
