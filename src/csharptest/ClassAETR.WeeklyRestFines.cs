@@ -141,7 +141,7 @@ namespace csharptest
                                             // All four weekly-rest fines on event i are cleared
                                             // together, because their sum was what was being
                                             // compared.
-                                            p_or.fine_weeklyrest_reduced = (p_or.fine_weeklyrest_normal = (p_or.fine_bus_weeklyrest = (p_or.fine_weeklyrest_start_over_144 = 0)));
+                                            p_or.fine_weeklyrest_reduced = p_or.fine_weeklyrest_normal = p_or.fine_bus_weeklyrest = p_or.fine_weeklyrest_start_over_144 = 0;
 
                                             // If the rest at szint had compensated a shortfall,
                                             // the link is undone. The compensating record gets the
