@@ -409,8 +409,7 @@ namespace csharptest
                             {
                                 if (this.closed_day.closed[i].sum_postponed_bus_weekleyrest > 0)
                                 {
-                                    int num3 = this.FINE.calc_fine_bus_weeklyrest(this.closed_day.closed[i].sum_postponed_bus_weekleyrest, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
-                                    ((start_stop_points)this.StartStopList[join_events]).fine_bus_weeklyrest = num3;
+                                    ((start_stop_points)this.StartStopList[join_events]).fine_bus_weeklyrest = this.FINE.calc_fine_bus_weeklyrest(this.closed_day.closed[i].sum_postponed_bus_weekleyrest, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
                                 }
                             }
                         }
@@ -426,8 +425,7 @@ namespace csharptest
                             {
                                 case type_of_rest.forced_reduced_weekly_rest:
                                     {
-                                        int num3 = FINE.calc_fine_weeklyrest_reduced(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
-                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_reduced = num3;
+                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_reduced = FINE.calc_fine_weeklyrest_reduced(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
                                         // Once it is fined and needs no compensation, the record
                                         // is marked so later runs skip it.
                                         if (!this.closed_day.closed[i].must_compensation)
@@ -438,8 +436,7 @@ namespace csharptest
                                     }
                                 case type_of_rest.forced_normal_weekly_rest:
                                     {
-                                        int num3 = this.FINE.calc_fine_weeklyrest_normal(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
-                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_normal = num3;
+                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_normal = this.FINE.calc_fine_weeklyrest_normal(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
                                         if (!this.closed_day.closed[i].must_compensation)
                                         {
                                             this.closed_day.closed[i].deleted_event = true;
@@ -448,8 +445,7 @@ namespace csharptest
                                     }
                                 case type_of_rest.fine_normal_weekly_rest:
                                     {
-                                        int num3 = this.FINE.calc_fine_weeklyrest_normal(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
-                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_normal = num3;
+                                        ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_normal = this.FINE.calc_fine_weeklyrest_normal(this.closed_day.closed[i].rest_last, this.closed_day.closed[i].join_events, this.StartStopList, this.closed_day, i, set_type_of_Fine_modification(this.closed_day.closed[i].end_of_workday));
                                         ((start_stop_points)this.StartStopList[join_events]).fine_weeklyrest_reduced = 0;
                                         if (!this.closed_day.closed[i].must_compensation)
                                         {
