@@ -523,8 +523,8 @@ namespace csharptest
         /// </summary>
         private bool CheckNoWeekelyrestsAndNoReducedWeeklyretsLastFornigth(int pointer)
         {
-            int num = 0;
-            int num2 = 0;
+            int regular = 0;
+            int reduced = 0;
             int no_week_start = closed_day.closed[pointer].no_week_start2;
 
             // Moves forward to the first record of the next week. This fixes the end of the window
@@ -565,7 +565,7 @@ namespace csharptest
                         case type_of_rest.artificial_weekly_rest:
                         case type_of_rest.normal_weekly_rest:
                             {
-                                num++;
+                                regular++;
                                 break;
                             }
                         case type_of_rest.forced_reduced_weekly_rest:
@@ -573,7 +573,7 @@ namespace csharptest
                         case type_of_rest.fine_normal_weekly_rest:
                         case type_of_rest.forced_normal_weekly_rest:
                             {
-                                num2++;
+                                reduced++;
                                 break;
                             }
                     }
@@ -586,7 +586,7 @@ namespace csharptest
                 }
             }
 
-            return num >= 1 && ((num2 + num >= 2));
+            return regular >= 1 && ((reduced + regular >= 2));
         }
 
         /// <summary>
@@ -843,9 +843,9 @@ namespace csharptest
 
             int i = (i_line + 1) % deep_closed;
 
-            // The loop stops at i <= num without wrapping, so it only scans records after i_line
+            // The loop stops at i <= newest without wrapping, so it only scans records after i_line
             // when that range does not cross the end of the ring.
-            for (int num = (closed_day.actual_line - 1 + deep_closed) % deep_closed; i <= num; i = (i + 1) % deep_closed)
+            for (int newest = (closed_day.actual_line - 1 + deep_closed) % deep_closed; i <= newest; i = (i + 1) % deep_closed)
             {
                 if (closed_day.closed[i].no_week_start > closed_day.closed[i_line].no_week_start2 + 3)
                 {
