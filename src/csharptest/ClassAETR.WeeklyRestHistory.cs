@@ -281,9 +281,7 @@ namespace csharptest
             int iStart = myshared.MyAetrDate.WeekToBase(start_main, LocalTimeZone);
             int iStop = myshared.MyAetrDate.WeekToBase(date, LocalTimeZone);
 
-            TimeSpan ts = new TimeSpan();
-            ts = date.Subtract(start_main);
-            int dt = (int)ts.TotalSeconds;
+            int dt = (int)date.Subtract(start_main).TotalSeconds;
 
             // ketheti_vezetesiido_max is compared against the rest length dt, not against driving
             // time.
@@ -319,9 +317,7 @@ namespace csharptest
             // candidates are measured from that point.
             type_of_rest LastWest = FindLast_weekly_rest(start_main, out LastWeeklyRestDt, out dtmin, out lR, out d_heti_pihenoido, out d_heti_pihenoido_busz, out DtOfStrangeCountry);
 
-            TimeSpan tes = new TimeSpan();
-            tes = date.Subtract(dtmin);
-            NextPossibleDt = (int)tes.TotalSeconds;
+            NextPossibleDt = (int)date.Subtract(dtmin).TotalSeconds;
             // For a break or rest, the gap is measured up to the start of the rest rather than to
             // its end.
             if (actual_event_code.Equals(type_of_event_code.d_break) || actual_event_code.Equals(type_of_event_code.rest))
@@ -382,9 +378,7 @@ namespace csharptest
             int i = closed_day.actual_line - 2;
             if (i < 0) i = 9999;
 
-            TimeSpan ts = new TimeSpan();
-            ts = date.Subtract(start_main);
-            int dt = (int)ts.TotalSeconds;
+            int dt = (int)date.Subtract(start_main).TotalSeconds;
             // Goes back 29 days and truncates to midnight, so a day that only partly falls inside
             // the 28-day window is still included. For example, at 10:00 on 29 March the boundary
             // is midnight on 28 February in a non-leap year.
@@ -764,8 +758,7 @@ namespace csharptest
 
         double ConvertToTimestamp(DateTime value)
         {
-            double epoch = (value - new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc)).TotalSeconds;
-            return epoch;
+            return (value - new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc)).TotalSeconds;
         }
 
         private DateTime UnixTimeStampToDateTime(double unixTimeStamp)
