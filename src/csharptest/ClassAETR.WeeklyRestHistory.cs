@@ -312,10 +312,10 @@ namespace csharptest
             int d_heti_pihenoido = 0;
             int d_heti_pihenoido_busz = 0;
             int DtOfStrangeCountry = 0;
-            int lR = 0;
+            int lastresetnoweek = 0;
             // dtmin receives the end of the last weekly rest found before start_main; later
             // candidates are measured from that point.
-            type_of_rest LastWest = FindLast_weekly_rest(start_main, out LastWeeklyRestDt, out dtmin, out lR, out d_heti_pihenoido, out d_heti_pihenoido_busz, out DtOfStrangeCountry);
+            type_of_rest LastWeeklyRestType = FindLast_weekly_rest(start_main, out LastWeeklyRestDt, out dtmin, out lastresetnoweek, out d_heti_pihenoido, out d_heti_pihenoido_busz, out DtOfStrangeCountry);
 
             NextPossibleDt = (int)date.Subtract(dtmin).TotalSeconds;
             // For a break or rest, the gap is measured up to the start of the rest rather than to
@@ -324,8 +324,8 @@ namespace csharptest
                 NextPossibleDt = (int)start_main.Subtract(dtmin).TotalSeconds;
             // A reduced rest cannot anchor the sequence, so the search falls back to the last
             // normal weekly rest.
-            if (LastWest.Equals(type_of_rest.reduced_weekly_rest))
-                LastWest = FindLast_normalweeklyrest(start_main, out LastWeeklyRestDt, out dtmin, out lR, out d_heti_pihenoido, out d_heti_pihenoido_busz, out DtOfStrangeCountry);
+            if (LastWeeklyRestType.Equals(type_of_rest.reduced_weekly_rest))
+                LastWeeklyRestType = FindLast_normalweeklyrest(start_main, out LastWeeklyRestDt, out dtmin, out lastresetnoweek, out d_heti_pihenoido, out d_heti_pihenoido_busz, out DtOfStrangeCountry);
 
             {
                 if (Theoretical_possible_weekly_rests == null)
