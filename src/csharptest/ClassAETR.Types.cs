@@ -247,7 +247,7 @@ namespace csharptest
         private ClassFINE FINE = new ClassFINE();
         private ClassUsedLaw UsedLaw = new ClassUsedLaw();
         private bool UseNewVersion;
-        private type_of_Fine_modification useNewVersion;
+        private type_of_Fine_modification fine_modification;
         private bool LetBestsolutionInTheFerry = true;
         private bool prohibitedcountdaydrivingtime = false;
         // Counts dddEventMain calls, so that a caller can tell that a ferry replay has already

@@ -303,15 +303,15 @@ namespace csharptest
                                 // is calculated, because the calculation depends on which rule set
                                 // was in force.
                                 UseNewVersion = ((start_stop_points)StartStopList[join_events]).date >= ModificationDate;
-                                useNewVersion = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
-                                ((start_stop_points)StartStopList[join_events]).fine_bus_weeklyrest_start_over_288 = FINE.calc_fine_bus_weeklyrest_start_over_288(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido_busz, join_events, StartStopList, closed_day, num, useNewVersion);
+                                fine_modification = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
+                                ((start_stop_points)StartStopList[join_events]).fine_bus_weeklyrest_start_over_288 = FINE.calc_fine_bus_weeklyrest_start_over_288(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido_busz, join_events, StartStopList, closed_day, num, fine_modification);
                             }
                         }
                         else if (((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido < 0)
                         {
                             UseNewVersion = ((start_stop_points)StartStopList[join_events]).date >= ModificationDate;
-                            useNewVersion = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
-                            ((start_stop_points)StartStopList[join_events]).fine_weeklyrest_start_over_144 = FINE.calc_fine_weeklyrest_start_over_144(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido,join_events, StartStopList, closed_day, num,useNewVersion, closed_day.closed[num].internationalcompensation_time_reduce_D_weekly_rest_max);
+                            fine_modification = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
+                            ((start_stop_points)StartStopList[join_events]).fine_weeklyrest_start_over_144 = FINE.calc_fine_weeklyrest_start_over_144(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido,join_events, StartStopList, closed_day, num,fine_modification, closed_day.closed[num].internationalcompensation_time_reduce_D_weekly_rest_max);
                         }
                     }
                 }
@@ -397,7 +397,7 @@ namespace csharptest
                 {
                     this.UseNewVersion = (((start_stop_points)this.StartStopList[join_events]).date >= ClassAETR.ModificationDate);
 
-                    this.useNewVersion = this.set_type_of_Fine_modification(((start_stop_points)this.StartStopList[join_events]).date);
+                    this.fine_modification = this.set_type_of_Fine_modification(((start_stop_points)this.StartStopList[join_events]).date);
 
                     // The bus fine for a postponed weekly rest is recomputed from the accumulated
                     // postponed time and overwrites the value set earlier.
