@@ -745,11 +745,11 @@ namespace csharptest
                 return;
             }
 
-            int num3 = closed_day.closed[num].no_week_start - 10;
+            int oldest_week = closed_day.closed[num].no_week_start - 10;
             
             // Both indices move back together. The loop stops when the older rest ends where the
             // newer one starts its work, since the pair then forms one unbroken rest.
-            while (closed_day.closed[num2].end_rest != closed_day.closed[num].start_work && num3 < closed_day.closed[num].no_week_start && closed_day.closed[num2].type_of_res_of_day != type_of_rest.artificial_weekly_rest && closed_day.closed[num2].type_of_res_of_day == type_of_rest.normal_weekly_rest && !closed_day.closed[num2].postponed_bus_weekleyrest)
+            while (closed_day.closed[num2].end_rest != closed_day.closed[num].start_work && oldest_week < closed_day.closed[num].no_week_start && closed_day.closed[num2].type_of_res_of_day != type_of_rest.artificial_weekly_rest && closed_day.closed[num2].type_of_res_of_day == type_of_rest.normal_weekly_rest && !closed_day.closed[num2].postponed_bus_weekleyrest)
             {
                 if (closed_day.closed[num].type_of_res_of_day == type_of_rest.normal_weekly_rest && closed_day.closed[num].no_week_start2 == closed_day.closed[num].no_week_start && closed_day.closed[num].base_of_compensation == weekly_rest_t)
                 {
