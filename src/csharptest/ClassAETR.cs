@@ -426,16 +426,16 @@ namespace csharptest
 		        {
 			        if (groups.Count > 0)
 			        {
-                        bool prohibit_dummy = false;
-                        bool arrival_not_dummy = false;
+                        bool prohibit_close = false;
+                        bool arrival_not_yet = false;
                         date = new DateTime();
 				        dt = decide_last_break_main(groups, out arrival1, out date, out last_break1, out last_count,
 					        out mainstart, out last_count_stored, out last_dt_ferry_interrupt,
-					        out moved_driving_time, out mindt1, out prohibit_dummy, out arrival_not_dummy);
+					        out moved_driving_time, out mindt1, out prohibit_close, out arrival_not_yet);
 				        // Closing is not allowed yet. A split part of 3 h or more marks the rest
 				        // as divided by the crossing, and the longest candidate is updated for a
 				        // later call.
-				        if(prohibit_dummy == true)
+				        if(prohibit_close == true)
 				        {
 					        if (dt >= 3*3600)
 					        {
@@ -453,7 +453,7 @@ namespace csharptest
 				        {
 					        // For staff, a rest shorter than the required part with no arrival yet
 					        // ends the statement without closing.
-					        if (dt < mindt1 && arrival_not_dummy == false)
+					        if (dt < mindt1 && arrival_not_yet == false)
 					        {
 						        events.Ferry_statement = false;
 						        ProhibitCloseDay = false;
