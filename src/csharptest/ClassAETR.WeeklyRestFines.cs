@@ -276,17 +276,17 @@ namespace csharptest
         /// </summary>
         private void calc_fine_weeklyrest_start_over_144()
         {
-            int num = closed_day.actual_line - 1;
-            if (num < 0)
+            int line = closed_day.actual_line - 1;
+            if (line < 0)
             {
-                num = 9999;
+                line = 9999;
             }
 
-            while (closed_day.closed[num].type_of_res_of_day != type_of_rest.Null)
+            while (closed_day.closed[line].type_of_res_of_day != type_of_rest.Null)
             {
-                if (closed_day.closed[num].type_of_res_of_day == type_of_rest.normal_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.artificial_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.fine_normal_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.forced_normal_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.forced_reduced_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.postponed_reduced_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.reduced_weekly_rest)
+                if (closed_day.closed[line].type_of_res_of_day == type_of_rest.normal_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.artificial_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.fine_normal_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.forced_normal_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.forced_reduced_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.postponed_reduced_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.reduced_weekly_rest)
                 {
-                    int join_events = closed_day.closed[num].join_events;
+                    int join_events = closed_day.closed[line].join_events;
 
                     if (join_events >= 0 && join_events < StartStopList.Count)
                     {
@@ -304,23 +304,23 @@ namespace csharptest
                                 // was in force.
                                 UseNewVersion = ((start_stop_points)StartStopList[join_events]).date >= ModificationDate;
                                 fine_modification = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
-                                ((start_stop_points)StartStopList[join_events]).fine_bus_weeklyrest_start_over_288 = FINE.calc_fine_bus_weeklyrest_start_over_288(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido_busz, join_events, StartStopList, closed_day, num, fine_modification);
+                                ((start_stop_points)StartStopList[join_events]).fine_bus_weeklyrest_start_over_288 = FINE.calc_fine_bus_weeklyrest_start_over_288(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido_busz, join_events, StartStopList, closed_day, line, fine_modification);
                             }
                         }
                         else if (((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido < 0)
                         {
                             UseNewVersion = ((start_stop_points)StartStopList[join_events]).date >= ModificationDate;
                             fine_modification = set_type_of_Fine_modification(((start_stop_points)StartStopList[join_events]).date);
-                            ((start_stop_points)StartStopList[join_events]).fine_weeklyrest_start_over_144 = FINE.calc_fine_weeklyrest_start_over_144(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido,join_events, StartStopList, closed_day, num,fine_modification, closed_day.closed[num].internationalcompensation_time_reduce_D_weekly_rest_max);
+                            ((start_stop_points)StartStopList[join_events]).fine_weeklyrest_start_over_144 = FINE.calc_fine_weeklyrest_start_over_144(-((start_stop_points)StartStopList[join_events]).last_d_heti_pihenoido,join_events, StartStopList, closed_day, line,fine_modification, closed_day.closed[line].internationalcompensation_time_reduce_D_weekly_rest_max);
                         }
                     }
                 }
 
-                num--;
+                line--;
 
-                if (num < 0)
+                if (line < 0)
                 {
-                    num = 9999;
+                    line = 9999;
                 }
             }
         }
@@ -467,50 +467,50 @@ namespace csharptest
         /// </summary>
         private void CheckTheReducedWeeklyrestRight()
         {
-            int num = closed_day.actual_line;
+            int line = closed_day.actual_line;
 
-            num--;
+            line--;
 
-            if (num < 0)
+            if (line < 0)
             {
-                num = 9999;
+                line = 9999;
             }
 
-            while (closed_day.closed[num].type_of_res_of_day != type_of_rest.Null)
+            while (closed_day.closed[line].type_of_res_of_day != type_of_rest.Null)
             {
-                if (closed_day.closed[num].type_of_res_of_day == type_of_rest.reduced_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.forced_reduced_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.forced_normal_weekly_rest || closed_day.closed[num].type_of_res_of_day == type_of_rest.fine_normal_weekly_rest)
+                if (closed_day.closed[line].type_of_res_of_day == type_of_rest.reduced_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.forced_reduced_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.forced_normal_weekly_rest || closed_day.closed[line].type_of_res_of_day == type_of_rest.fine_normal_weekly_rest)
                 {
-                    if (!CheckNoWeekelyrestsAndNoReducedWeeklyretsLastFornigth(num))
+                    if (!CheckNoWeekelyrestsAndNoReducedWeeklyretsLastFornigth(line))
                     {
                         // If the record had been moved to another week, the check is repeated with
                         // its own week before it is forced.
-                        if (closed_day.closed[num].no_week_start != closed_day.closed[num].no_week_start2)
+                        if (closed_day.closed[line].no_week_start != closed_day.closed[line].no_week_start2)
                         {
-                            closed_day.closed[num].no_week_start2 = closed_day.closed[num].no_week_start;
+                            closed_day.closed[line].no_week_start2 = closed_day.closed[line].no_week_start;
 
-                            if (!CheckNoWeekelyrestsAndNoReducedWeeklyretsLastFornigth(num))
+                            if (!CheckNoWeekelyrestsAndNoReducedWeeklyretsLastFornigth(line))
                             {
-                                closed_day.closed[num].type_of_res_of_day = type_of_rest.forced_normal_weekly_rest;
+                                closed_day.closed[line].type_of_res_of_day = type_of_rest.forced_normal_weekly_rest;
                             }
                         }
                         else
                         {
-                            closed_day.closed[num].type_of_res_of_day = type_of_rest.forced_normal_weekly_rest;
+                            closed_day.closed[line].type_of_res_of_day = type_of_rest.forced_normal_weekly_rest;
                             // More than one reduced weekly rest abroad in this position is flagged
                             // as an international-transport fault.
-                            if (closed_day.closed[num].no_reducedweeklyrest_in_abroad > 1)
+                            if (closed_day.closed[line].no_reducedweeklyrest_in_abroad > 1)
                             {
-                                closed_day.closed[num].fault_of_noweeklyrests_of_international_transport_driver = true;
+                                closed_day.closed[line].fault_of_noweeklyrests_of_international_transport_driver = true;
                             }
                         }
                     }
                 }
 
-                num--;
+                line--;
 
-                if (num < 0)
+                if (line < 0)
                 {
-                    num = 9999;
+                    line = 9999;
                 }
             }
         }
@@ -794,24 +794,24 @@ namespace csharptest
 
         private void declassify_normal_Weekelyrest()
         {
-            int num = closed_day.actual_line - 1;
+            int line = closed_day.actual_line - 1;
 
-            if (num < 0)
+            if (line < 0)
             {
-                num = 9999;
+                line = 9999;
             }
 
-            if (closed_day.closed[num].type_of_res_of_day == type_of_rest.eof_week)
+            if (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
             {
-                num--;
+                line--;
 
-                if (num < 0)
+                if (line < 0)
                 {
-                    num = 9999;
+                    line = 9999;
                 }
             }
 
-            _ = closed_day.closed[num].type_of_res_of_day;
+            _ = closed_day.closed[line].type_of_res_of_day;
         }
 
         /// <summary>
