@@ -332,31 +332,31 @@ namespace csharptest
         /// </summary>
         private void calc_fine_weeklyrest()
         {
-            int num = closed_day.actual_line - 1;
+            int newest = closed_day.actual_line - 1;
 
-            if (num < 0)
+            if (newest < 0)
             {
-                num = 9999;
+                newest = 9999;
             }
 
             // Taken from the newest record. It is the current week number used to decide which
             // shortfalls are now overdue.
-            int no_week_start = closed_day.closed[num].no_week_start;
+            int no_week_start = closed_day.closed[newest].no_week_start;
 
-            int num2 = num;
+            int line = newest;
 
             // Skips end-of-week marker records to reach the last real rest. Its type is read but
             // not used below.
-            while (closed_day.closed[num2].type_of_res_of_day == type_of_rest.eof_week)
+            while (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
             {
-                num2--;
-                if (num2 < 0)
+                line--;
+                if (line < 0)
                 {
-                    num2 = 9999;
+                    line = 9999;
                 }
             }
 
-            type_of_rest type_of_rest_of_day = closed_day.closed[num2].type_of_res_of_day;
+            type_of_rest type_of_rest_of_day = closed_day.closed[line].type_of_res_of_day;
 
             compensate();
 
