@@ -699,94 +699,94 @@ namespace csharptest
         private void fit_divided_weekly_rest_compensation_time()
         {
             
-            int num = closed_day.actual_line - 1;
+            int line = closed_day.actual_line - 1;
 
-            if (num < 0)
+            if (line < 0)
             {
-                num = 9999;
+                line = 9999;
             }
 
             // Only one end-of-week marker is skipped here. The code assumes markers never come in
             // pairs.
-            if (closed_day.closed[num].type_of_res_of_day == type_of_rest.eof_week)
+            if (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
             {
-                num--;
+                line--;
 
-                if (num < 0)
+                if (line < 0)
                 {
-                    num = 9999;
+                    line = 9999;
                 }
             }
 
-            if (closed_day.closed[num].type_of_res_of_day == type_of_rest.artificial_weekly_rest)
+            if (closed_day.closed[line].type_of_res_of_day == type_of_rest.artificial_weekly_rest)
             {
                 return;
             }
 
-            int num2 = num - 1;
+            int older = line - 1;
 
-            if (num2 < 0)
+            if (older < 0)
             {
-                num2 = 9999;
+                older = 9999;
             }
 
-            if (closed_day.closed[num2].type_of_res_of_day == type_of_rest.eof_week)
+            if (closed_day.closed[older].type_of_res_of_day == type_of_rest.eof_week)
             {
-                num2--;
+                older--;
 
-                if (num2 < 0)
+                if (older < 0)
                 {
-                    num2 = 9999;
+                    older = 9999;
                 }
             }
 
-            if (closed_day.closed[num2].type_of_res_of_day == type_of_rest.artificial_weekly_rest)
+            if (closed_day.closed[older].type_of_res_of_day == type_of_rest.artificial_weekly_rest)
             {
                 return;
             }
 
-            int oldest_week = closed_day.closed[num].no_week_start - 10;
+            int oldest_week = closed_day.closed[line].no_week_start - 10;
             
             // Both indices move back together. The loop stops when the older rest ends where the
             // newer one starts its work, since the pair then forms one unbroken rest.
-            while (closed_day.closed[num2].end_rest != closed_day.closed[num].start_work && oldest_week < closed_day.closed[num].no_week_start && closed_day.closed[num2].type_of_res_of_day != type_of_rest.artificial_weekly_rest && closed_day.closed[num2].type_of_res_of_day == type_of_rest.normal_weekly_rest && !closed_day.closed[num2].postponed_bus_weekleyrest)
+            while (closed_day.closed[older].end_rest != closed_day.closed[line].start_work && oldest_week < closed_day.closed[line].no_week_start && closed_day.closed[older].type_of_res_of_day != type_of_rest.artificial_weekly_rest && closed_day.closed[older].type_of_res_of_day == type_of_rest.normal_weekly_rest && !closed_day.closed[older].postponed_bus_weekleyrest)
             {
-                if (closed_day.closed[num].type_of_res_of_day == type_of_rest.normal_weekly_rest && closed_day.closed[num].no_week_start2 == closed_day.closed[num].no_week_start && closed_day.closed[num].base_of_compensation == weekly_rest_t)
+                if (closed_day.closed[line].type_of_res_of_day == type_of_rest.normal_weekly_rest && closed_day.closed[line].no_week_start2 == closed_day.closed[line].no_week_start && closed_day.closed[line].base_of_compensation == weekly_rest_t)
                 {
-                    closed_day.closed[num].compensation_time = weekly_rest_t;
+                    closed_day.closed[line].compensation_time = weekly_rest_t;
                 }
 
-                num--;
+                line--;
                 
-                if (num < 0)
+                if (line < 0)
                 {
-                    num = 9999;
+                    line = 9999;
                 }
 
-                num2--;
+                older--;
                 
-                if (num2 < 0)
+                if (older < 0)
                 {
-                    num2 = 9999;
+                    older = 9999;
                 }
 
-                if (closed_day.closed[num].type_of_res_of_day == type_of_rest.eof_week)
+                if (closed_day.closed[line].type_of_res_of_day == type_of_rest.eof_week)
                 {
-                    num--;
+                    line--;
                     
-                    if (num < 0)
+                    if (line < 0)
                     {
-                        num = 9999;
+                        line = 9999;
                     }
                 }
 
-                if (closed_day.closed[num2].type_of_res_of_day == type_of_rest.eof_week)
+                if (closed_day.closed[older].type_of_res_of_day == type_of_rest.eof_week)
                 {
-                    num2--;
+                    older--;
 
-                    if (num2 < 0)
+                    if (older < 0)
                     {
-                        num2 = 9999;
+                        older = 9999;
                     }
                 }
             }
