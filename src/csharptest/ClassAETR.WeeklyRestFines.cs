@@ -598,92 +598,92 @@ namespace csharptest
         {
             if (closed_day.closed[startpointer].compensation_time < 0)
             {
-                int num = startpointer;
+                int donor = startpointer;
 
-                while (closed_day.closed[num].no_week_start <= NoActulaWeek + 3)
+                while (closed_day.closed[donor].no_week_start <= NoActulaWeek + 3)
                 {
                     // The comparison is strict, so spare time exactly equal to the shortfall is
                     // not enough.
-                    if (num != startpointer && closed_day.closed[num].UnimportantNormalWeeklyrest && -closed_day.closed[startpointer].compensation_time < closed_day.closed[num].spare_compensation_time)
+                    if (donor != startpointer && closed_day.closed[donor].UnimportantNormalWeeklyrest && -closed_day.closed[startpointer].compensation_time < closed_day.closed[donor].spare_compensation_time)
                     {
                         // The type seen first is kept, so repeated downgrades do not overwrite the
                         // original.
-                        if (closed_day.closed[num].previous_type_of_res_of_day.Equals(type_of_rest.Null))
+                        if (closed_day.closed[donor].previous_type_of_res_of_day.Equals(type_of_rest.Null))
                         {
-                            closed_day.closed[num].previous_type_of_res_of_day = closed_day.closed[num].type_of_res_of_day;
+                            closed_day.closed[donor].previous_type_of_res_of_day = closed_day.closed[donor].type_of_res_of_day;
                         }
 
                         // It is downgraded to the shortest daily rest its length allows: 11 h
                         // first, then the 9-hour variants. Otherwise it becomes a postponed
                         // reduced weekly rest, which must itself be compensated.
-                        if (closed_day.closed[num].PossibleToReduceTo11)
+                        if (closed_day.closed[donor].PossibleToReduceTo11)
                         {
-                            closed_day.closed[num].type_of_res_of_day = type_of_rest.normal_daily_rest;
+                            closed_day.closed[donor].type_of_res_of_day = type_of_rest.normal_daily_rest;
                         }
-                        else if (closed_day.closed[num].PossibleToReduceTo9)
+                        else if (closed_day.closed[donor].PossibleToReduceTo9)
                         {
-                            if (closed_day.closed[num].staff)
+                            if (closed_day.closed[donor].staff)
                             {
-                                closed_day.closed[num].type_of_res_of_day = type_of_rest.staff_daily_rest;
+                                closed_day.closed[donor].type_of_res_of_day = type_of_rest.staff_daily_rest;
                             }
-                            else if (closed_day.closed[num].divided)
+                            else if (closed_day.closed[donor].divided)
                             {
-                                closed_day.closed[num].type_of_res_of_day = type_of_rest.divided_daily_rest;
+                                closed_day.closed[donor].type_of_res_of_day = type_of_rest.divided_daily_rest;
                             }
                             else
                             {
-                                closed_day.closed[num].type_of_res_of_day = type_of_rest.reduced_daily_rest;
+                                closed_day.closed[donor].type_of_res_of_day = type_of_rest.reduced_daily_rest;
                             }
                         }
                         else
                         {
-                            closed_day.closed[num].type_of_res_of_day = type_of_rest.postponed_reduced_weekly_rest;
-                            closed_day.closed[num].postponed_compensated_time = -closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[num].spare_compensation_time += closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[num].compensated_time += -closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].type_of_res_of_day = type_of_rest.postponed_reduced_weekly_rest;
+                            closed_day.closed[donor].postponed_compensated_time = -closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].spare_compensation_time += closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].compensated_time += -closed_day.closed[startpointer].compensation_time;
                             // Its own shortfall against a full weekly rest. For example,
                             // weekly_rest_t 45 h, rest_last 30 h and 3 h compensated give -(45 -
                             // 27) = -18 h.
-                            closed_day.closed[num].compensation_time = -(weekly_rest_t - (closed_day.closed[num].rest_last - closed_day.closed[num].compensated_time));
-                            closed_day.closed[num].postponed_join = closed_day.closed[startpointer].end_rest;
-                            closed_day.closed[num].must_compensation = true;
-                            closed_day.closed[num].compensated = false;
-                            closed_day.closed[num].closed_event = false;
+                            closed_day.closed[donor].compensation_time = -(weekly_rest_t - (closed_day.closed[donor].rest_last - closed_day.closed[donor].compensated_time));
+                            closed_day.closed[donor].postponed_join = closed_day.closed[startpointer].end_rest;
+                            closed_day.closed[donor].must_compensation = true;
+                            closed_day.closed[donor].compensated = false;
+                            closed_day.closed[donor].closed_event = false;
                             closed_day.closed[startpointer].compensated_time = -closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[startpointer].compensated_week = closed_day.closed[num].no_week_start;
-                            closed_day.closed[startpointer].join = closed_day.closed[num].end_rest;
+                            closed_day.closed[startpointer].compensated_week = closed_day.closed[donor].no_week_start;
+                            closed_day.closed[startpointer].join = closed_day.closed[donor].end_rest;
                             closed_day.closed[startpointer].compensation_time = 0;
                             closed_day.closed[startpointer].must_compensation = false;
                         }
 
                         // For the daily-rest cases, the spare time is the pool that the shortfall
                         // is taken from. Both records are then linked through join.
-                        if (closed_day.closed[num].PossibleToReduceTo11 || closed_day.closed[num].PossibleToReduceTo9)
+                        if (closed_day.closed[donor].PossibleToReduceTo11 || closed_day.closed[donor].PossibleToReduceTo9)
                         {
-                            closed_day.closed[num].compensation_time = closed_day.closed[num].spare_compensation_time;
-                            closed_day.closed[num].compensated_time += -closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[num].compensation_time += closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[num].join = closed_day.closed[startpointer].end_rest;
-                            closed_day.closed[num].spare_compensation_time += closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].compensation_time = closed_day.closed[donor].spare_compensation_time;
+                            closed_day.closed[donor].compensated_time += -closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].compensation_time += closed_day.closed[startpointer].compensation_time;
+                            closed_day.closed[donor].join = closed_day.closed[startpointer].end_rest;
+                            closed_day.closed[donor].spare_compensation_time += closed_day.closed[startpointer].compensation_time;
                             closed_day.closed[startpointer].compensated_time = -closed_day.closed[startpointer].compensation_time;
-                            closed_day.closed[startpointer].compensated_week = closed_day.closed[num].no_week_start;
+                            closed_day.closed[startpointer].compensated_week = closed_day.closed[donor].no_week_start;
                             closed_day.closed[startpointer].must_compensation = false;
                             closed_day.closed[startpointer].compensated = true;
-                            closed_day.closed[startpointer].join = closed_day.closed[num].end_rest;
+                            closed_day.closed[startpointer].join = closed_day.closed[donor].end_rest;
                             closed_day.closed[startpointer].compensation_time = 0;
                         }
 
                         return;
                     }
 
-                    num++;
+                    donor++;
 
-                    if (num >= deep_closed)
+                    if (donor >= deep_closed)
                     {
-                        num = 0;
+                        donor = 0;
                     }
 
-                    if (closed_day.closed[num].type_of_res_of_day.Equals(type_of_rest.Null))
+                    if (closed_day.closed[donor].type_of_res_of_day.Equals(type_of_rest.Null))
                     {
                         break;
                     }
