@@ -70,7 +70,7 @@ namespace myshared
 			// Values longer than 254 characters are cut off, because the size counts the
 			// terminator. A missing key returns an empty string, the same as an empty value.
 			StringBuilder sb = new StringBuilder(255);
-			int i = GetPrivateProfileString(Section, Key, "", sb, 255, this.fileName);
+			GetPrivateProfileString(Section, Key, "", sb, 255, this.fileName);
 			return sb.ToString();
 		}
 
